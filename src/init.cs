@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class init : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	/// <summary>
+	/// Builds the level at Awake from Resources paths under levelButton.theLevel, then loads T1 and
+	/// cevre.
+	/// </summary>
+	void Awake(){
+		GameObject pos = (GameObject) Instantiate(Resources.Load(levelButton.theLevel+"/carPosition"));
+		if (pos != null){
+			GameObject obst = (GameObject) Instantiate(Resources.Load("T1"));
+			GameObject cevre = (GameObject) Instantiate(Resources.Load("cevre"));
+			GameObject level = (GameObject) Instantiate(Resources.Load(levelButton.theLevel+"/level"));
+
+		}
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+[System.Serializable]
+public class myLightMapData
+{
+        public GameObject prob;
+        public Vector4 tOfset;
+
+}
