@@ -675,7 +675,7 @@ namespace appnext
 			}
 		}
 
-		public FullscreenVideo(string placementID, FullscreenConfig config)
+		public FullscreenVideo(string placementID, RewardedConfig config)
 		{
 			if (Application.platform == RuntimePlatform.Android)
 			{
