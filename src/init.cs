@@ -18,6 +18,7 @@ public class init : MonoBehaviour {
 	void Awake(){
 		GameObject pos = (GameObject) Instantiate(Resources.Load(levelButton.theLevel+"/carPosition"));
 		if (pos != null){
+			Instantiate(versionCs.Instance.cars[mainmenu.carID], pos.transform.position, pos.transform.rotation);
 			GameObject obst = (GameObject) Instantiate(Resources.Load("T1"));
 			GameObject cevre = (GameObject) Instantiate(Resources.Load("cevre"));
 			GameObject level = (GameObject) Instantiate(Resources.Load(levelButton.theLevel+"/level"));

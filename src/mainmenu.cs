@@ -552,6 +552,7 @@ public class mainmenu : MonoBehaviour {
 	public void ClickFastStart(){
 		int TMT=PlayerPrefs.GetInt("ATM",1);
 		int LEV=PlayerPrefs.GetInt("ALV",1);
+		levelButton.theLevel=LEV;
 		LOADER.GetComponent<loadingCode>().openLevel("T"+TMT+"_L"+LEV.ToString("00"));
 	}
 	public void clickMoreGame(){

@@ -141,7 +141,7 @@ public class CytarenSdk : MonoBehaviour
 	{
 		AdRequest.Builder builder = new AdRequest.Builder();
 		AdRequest request = builder.Build();
-		bannerAd.LoadAd(request);
+		bannerView.LoadAd(request);
 	}
 
     public void HideBannerAd(){
@@ -344,6 +344,7 @@ public class CytarenSdk : MonoBehaviour
         }
 
 		CreateInterstitialAd();
+		CreateBannerAd();
 	}
 	float curTime = 0;
 

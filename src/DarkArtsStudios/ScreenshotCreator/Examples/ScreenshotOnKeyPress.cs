@@ -9,7 +9,10 @@ namespace DarkArtsStudios.ScreenshotCreator.Examples
         
 		void Start(){}
 		
-        void Update(){}
+        void Update(){
+            if (Input.GetKeyDown(takeScreenshotKey))
+                Application.CaptureScreenshot(newFilename);
+        }
 
         //build the screenshot file's name
         private string newFilename
