@@ -55,6 +55,12 @@ namespace UnityEngine
 
 		public static void AddResource(string path, Object asset) { resources[path] = asset; }
 
+		/// <summary>The scene object with this name, active or not (GameObject.Find sees active ones only).</summary>
+		public static GameObject Find(string name)
+		{
+			return objects.Find(go => !go.asset && go.name == name);
+		}
+
 		/// <summary>Makes an object and its children an asset (a prefab): no messages, not found, kept.</summary>
 		public static void Asset(GameObject go)
 		{

@@ -123,6 +123,11 @@ namespace UnityEngine
 			return null;
 		}
 
+		public Component[] GetComponents(Type type)
+		{
+			return components.FindAll(type.IsInstanceOfType).ToArray();
+		}
+
 		public T AddComponent<T>() where T : Component
 		{
 			return (T)AddComponent(typeof(T));

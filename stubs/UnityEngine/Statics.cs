@@ -91,7 +91,12 @@ namespace UnityEngine
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
 
 		internal static void BeginFrame() { pressed.UnionWith(pressedNext); pressedNext.Clear(); }
-		internal static void EndFrame() { pressed.Clear(); }
+		// A lifted finger is seen for one frame, as Ended or Canceled.
+		internal static void EndFrame()
+		{
+			pressed.Clear();
+			touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
+		}
 		internal static void Clear() { touches.Clear(); held.Clear(); pressed.Clear(); pressedNext.Clear(); axes.Clear(); acceleration = Vector3.zero; }
 	}
 
