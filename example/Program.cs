@@ -25,13 +25,8 @@ public static class Program
 		Host.Run(0.1f);
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit") {
-			string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0)
-				continue;
 			try {
-				string answer = Command(words, line);
-				if (words[0] != "show" && words[0] != "wait")
-					Host.Frame();
+				string answer = Run(line);
 				if (answer != null)
 					Console.WriteLine(answer);
 			} catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException) {
@@ -40,8 +35,19 @@ public static class Program
 		}
 	}
 
-	/// <summary>Runs one command; returns a line to print, or null. Main runs a frame after each but show and wait.</summary>
-	public static string Command(string[] w, string line)
+	/// <summary>Runs one command line, then a frame unless it was show or wait; returns what to print, or null.</summary>
+	public static string Run(string line)
+	{
+		string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0)
+			return null;
+		string answer = Command(words, line);
+		if (words[0] != "show" && words[0] != "wait")
+			Host.Frame();
+		return answer;
+	}
+
+	static string Command(string[] w, string line)
 	{
 		switch (w[0]) {
 		case "click":

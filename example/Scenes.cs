@@ -336,7 +336,9 @@ public static class Scenes
 		Common();
 		GameObject cam = Make("cam", null);
 		Add<CarSmoothFollow>(cam);
-		Add<gyroCamera>(cam);
+		GameObject mainCamera = Make("Main Camera", cam);
+		Add<Camera>(mainCamera);
+		Add<gyroCamera>(mainCamera);
 		GameObject light = Make("Light", null);
 		Add<Light>(light);
 		Add<setRTS>(light);

@@ -32,8 +32,12 @@ namespace UnityEngine
 		/// <summary>Clears every object, scene, resource, timer, input and PlayerPrefs.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects.ToArray())
+			foreach (GameObject go in objects)
+			{
 				go.destroyed = true;
+				foreach (Component c in go.components)
+					c.destroyed = true;
+			}
 			objects.Clear(); destroyQueue.Clear(); invokes.Clear(); coroutines.Clear(); nextFrame.Clear();
 			scenes.Clear(); builders.Clear(); resources.Clear();
 			pendingScene = null; loadedScene = null;
