@@ -126,6 +126,7 @@ public class MenuTests : Play
 	[Fact]
 	public void FastStartOpensTheLastLevelPlayed()
 	{
+		levelButton.theLevel = 0;
 		Menu();
 		Do("click btn_fast", "wait 0.1");
 		Assert.Equal("T1_L01", Host.loadedScene);
