@@ -9,7 +9,7 @@ public class CarSmoothFollow : MonoBehaviour {
 	public float distance = 7f;
 	public float height = 16.4f;
 	public float leftright = 0f;
-	public float damping = 3f;
+	private float damping = 3f;
 
 	private Transform target;
 
