@@ -8,10 +8,10 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
-	public enum SystemLanguage { Chinese, English, French, German, Italian, Japanese, Portuguese, Russian, Spanish, Turkish, Unknown }
+	public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android }
+	public enum SystemLanguage { English, French, German, Italian, Japanese, Portuguese, Russian, Spanish, Turkish }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None, Space, Escape, Return, F10 }
+	public enum KeyCode { None, Space, F10 }
 	public enum LightShadows { None, Hard, Soft }
 
 	[AttributeUsage(AttributeTargets.Field)]
@@ -52,7 +52,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public float progress;
-		public bool isDone { get { return progress >= 1f; } }
 	}
 
 	public static class Screen
@@ -105,12 +104,9 @@ namespace UnityEngine
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
 		public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static string GetString(string key, string defaultValue) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
-		public static string GetString(string key) { return GetString(key, ""); }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteAll() { values.Clear(); }
 	}
 
@@ -153,11 +149,8 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			fetch = Get(url);
 		}
-
-		public readonly string url;
 
 		static async Task<string> Get(string url)
 		{
