@@ -325,8 +325,6 @@ namespace UnityEngine
 		{
 			Dictionary<object, object> map = new Dictionary<object, object>();
 			List<Component> originals = new List<Component>();
-			bool was = loading;
-			loading = true;
 			GameObject copy = CloneTree(source, null, map, originals);
 			copy.name = source.name + "(Clone)";
 			if (place != null)
@@ -341,7 +339,6 @@ namespace UnityEngine
 				if (mb != null)
 					mb.awoken = mb.started = mb.live = false;
 			}
-			loading = was;
 			Refresh(copy);
 			return copy;
 		}
