@@ -125,7 +125,7 @@ public class levelControl : MonoBehaviour {
     {
         int prSko = PlayerPrefs.GetInt("ALV", 1);
 
-        if (PlayerPrefs.GetInt("ATM", 1) == 7 && prSko == 70)
+        if (PlayerPrefs.GetInt("ATM", 1) == 7 && prSko == 70 && levelButton.theLevel == 70)
         {
             Application.LoadLevel("main");
             return;
@@ -142,7 +142,7 @@ public class levelControl : MonoBehaviour {
     {
         int prSko = PlayerPrefs.GetInt("ALV", 1);
 
-        if (PlayerPrefs.GetInt("ATM", 1) == 7 && prSko == 70)
+        if (PlayerPrefs.GetInt("ATM", 1) == 7 && prSko == 70 && levelButton.theLevel == 70)
         {
             Application.LoadLevel("main");
             return;
@@ -239,8 +239,9 @@ public class levelControl : MonoBehaviour {
 
     public void ClickRestart()
     {
-        int theLevel = PlayerPrefs.GetInt("ALV", 1);
-        levelButton.theLevel = theLevel;
+        int theLevel = levelButton.theLevel;
+        PlayerPrefs.SetInt("ATM", PlayerPrefs.GetInt("ATM", 1) - (PlayerPrefs.GetInt("ALV", 1) < theLevel ? 1 : 0));
+        PlayerPrefs.SetInt("ALV", theLevel);
 
         LOADER.GetComponent<loadingCode>().openLevel("T" + PlayerPrefs.GetInt("ATM", 1).ToString() + "_L" + theLevel.ToString("00"));
 

@@ -105,7 +105,8 @@ public class mechanic_anm : MonoBehaviour
             //mechanic_04
             else if (anmType == anm_type.mechanic_04)
             {
-                
+                tr.enabled = false;
+                CancelInvoke();
             }
 
            
