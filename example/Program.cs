@@ -1,12 +1,14 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// The start: does the engine's part. It registers the scenes, loads the main menu and plays it
-/// from typed commands, one a line, until the end of input or "quit".
+/// The start: does the engine's part. It registers the scenes, reads the saved PlayerPrefs, loads
+/// the main menu and plays it from typed commands, one a line, until the end of input, "quit" or
+/// Application.Quit; then it writes the PlayerPrefs back, as the device keeps them.
 /// </summary>
 public static class Program
 {
@@ -14,17 +16,23 @@ public static class Program
 
 	public static void Main(string[] args)
 	{
-		Host.Reset();
+		Begin();
 		RuntimePlatform platform;
 		if (args.Length > 0 && Enum.TryParse(args[0], true, out platform))
 			Application.platform = platform;
 		else if (args.Length > 0)
 			Console.WriteLine("Unknown platform " + args[0] + "; playing on Android");
-		Scenes.Register();
+		if (args.Length > 1) {
+			string[] size = args[1].Split('x');
+			Screen.width = int.Parse(size[0]);
+			Screen.height = int.Parse(size[1]);
+		}
+		string prefs = Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt";
+		Host.LoadPrefs(prefs);
 		Application.LoadLevel("main");
 		Host.Run(0.1f);
 		string line;
-		while ((line = Console.ReadLine()) != null && line.Trim() != "quit") {
+		while (!Host.quit && (line = Console.ReadLine()) != null && line.Trim() != "quit") {
 			try {
 				string answer = Run(line);
 				if (answer != null)
@@ -33,6 +41,15 @@ public static class Program
 				Console.WriteLine("Cannot read '" + line.Trim() + "': " + e.Message);
 			}
 		}
+		Host.SavePrefs(prefs);
+	}
+
+	/// <summary>A new start: the engine's statics back to their start, no touches held, the scenes registered.</summary>
+	public static void Begin()
+	{
+		Host.Reset();
+		touches.Clear();
+		Scenes.Register();
 	}
 
 	/// <summary>Runs one command line, then a frame unless it was show or wait; returns what to print, or null.</summary>
@@ -62,7 +79,7 @@ public static class Program
 			return null;
 		case "touch":
 			int finger = w.Length > 4 ? int.Parse(w[4]) : 0;
-			touches[finger] = new Touch((TouchPhase)Enum.Parse(typeof(TouchPhase), w[1], true), new Vector2(float.Parse(w[2]), float.Parse(w[3])), finger);
+			touches[finger] = new Touch((TouchPhase)Enum.Parse(typeof(TouchPhase), w[1], true), new Vector2(Number(w[2]), Number(w[3])), finger);
 			Host.SetTouches(new List<Touch>(touches.Values).ToArray());
 			return null;
 		case "release":
@@ -80,10 +97,10 @@ public static class Program
 				Host.PressKey(key);
 			return null;
 		case "axis":
-			Host.SetAxis(w[1], float.Parse(w[2]));
+			Host.SetAxis(w[1], Number(w[2]));
 			return null;
 		case "tilt":
-			Host.Tilt(new Vector3(float.Parse(w[1]), 0, -1));
+			Host.Tilt(new Vector3(Number(w[1]), 0, -1));
 			return null;
 		case "hit":
 			Host.Collide(Active(w[1]), Active(w[2]));
@@ -94,33 +111,54 @@ public static class Program
 		case "gui":
 			Host.PressGuiButton(line.Trim().Substring(3).Trim());
 			return null;
-		case "load":
-			Application.LoadLevel(w[1]);
+		case "spin":
+			Transform car = Active("car", true).transform;
+			for (int i = 0; i < car.childCount; i++)
+				if (car.GetChild(i).GetComponent<WheelCollider>() != null)
+					car.GetChild(i).GetComponent<WheelCollider>().rpm = Number(w[1]);
+			return null;
+		case "move":
+			float angle;
+			bool turned = w.Length > 5 && float.TryParse(w[w.Length - 4], NumberStyles.Float, CultureInfo.InvariantCulture, out angle);
+			int at = w.Length - (turned ? 4 : 3);
+			Transform moved = Active(string.Join(" ", w, 1, at - 1)).transform;
+			moved.position = new Vector3(Number(w[at]), Number(w[at + 1]), Number(w[at + 2]));
+			if (turned)
+				moved.rotation = Quaternion.Euler(0, Number(w[at + 3]), 0);
 			return null;
 		case "wait":
-			Host.Run(float.Parse(w[1]));
+			Host.Run(Number(w[1]));
 			return null;
 		case "show":
-			GameObject go = Host.Find(w[1]);
+			string name = line.Trim().Substring(4).Trim();
+			GameObject go = Host.Find(name);
 			if (go == null)
-				throw new ArgumentException("no object named " + w[1]);
+				throw new ArgumentException("no object named " + name);
 			return Show(go);
 		}
 		throw new ArgumentException("unknown command " + w[0]);
 	}
 
-	static GameObject Active(string name)
+	// Commands take numbers as typed, with a decimal point, whatever the machine's language.
+	static float Number(string s)
 	{
-		GameObject go = GameObject.Find(name);
+		return float.Parse(s, CultureInfo.InvariantCulture);
+	}
+
+	static GameObject Active(string name, bool tag = false)
+	{
+		GameObject go = tag ? GameObject.FindWithTag(name) : GameObject.Find(name);
 		if (go == null)
 			throw new ArgumentException("no active object named " + name);
 		return go;
 	}
 
-	/// <summary>The object as the screen would show it: state, position, the scripts' public fields, child labels.</summary>
+	/// <summary>The object as the screen would show it: state, place, parent, the components' public fields, child labels and sprites.</summary>
 	public static string Show(GameObject go)
 	{
-		string s = go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + " at " + go.transform.position;
+		string s = go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + " at " + go.transform.position + " rotation " + go.transform.eulerAngles;
+		if (go.transform.parent != null)
+			s += " under " + go.transform.parent.name;
 		foreach (Component c in go.GetComponents(typeof(Component))) {
 			if (c is Transform)
 				continue;
@@ -128,8 +166,9 @@ public static class Program
 			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 					s += " " + f.Name + "=" + Value(f.GetValue(c));
+				// A renderer's material and materials are left out: reading them makes its own copies (sharedMaterials shows them).
 				foreach (PropertyInfo p in t.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-					if (p.GetIndexParameters().Length == 0)
+					if (p.GetIndexParameters().Length == 0 && p.PropertyType != typeof(Material) && p.PropertyType != typeof(Material[]))
 						s += " " + p.Name + "=" + Value(p.GetValue(c));
 			}
 		}
@@ -137,6 +176,9 @@ public static class Program
 			UILabel label = go.transform.GetChild(i).GetComponent<UILabel>();
 			if (label != null)
 				s += "\n  label " + label.name + ": " + label.text;
+			UISprite sprite = go.transform.GetChild(i).GetComponent<UISprite>();
+			if (sprite != null)
+				s += "\n  sprite " + sprite.name + ": " + sprite.spriteName;
 		}
 		return s;
 	}
@@ -145,6 +187,8 @@ public static class Program
 	{
 		if (v == null || (v is UnityEngine.Object && (UnityEngine.Object)v == null))
 			return "null";
+		if (v is Material)
+			return ((Material)v).name + " " + ((Material)v).color;
 		if (v is string || !(v is IEnumerable))
 			return v.ToString();
 		List<string> items = new List<string>();

@@ -24,14 +24,14 @@ public static class Scenes
 			for (int i = 0; i < CarNames.Length; i++) {
 				cars[i] = Asset(Car(i));
 				garageCars[i] = Asset(Make("garage_car" + (i + 1), null));
-				Add<MeshRenderer>(garageCars[i]).materials = new[] { new Material { name = "garage" + (i + 1) } };
+				Add<MeshRenderer>(garageCars[i]).sharedMaterials = new[] { new Material { name = "garage" + (i + 1) } };
 			}
 			dontDestroySound = Asset(Make("DontDestroySound", null));
 			Add<AudioSource>(dontDestroySound);
 			Add<dntDestroyed>(dontDestroySound);
 			blink = new Material { name = "blink", color = new Color(1, 0, 0) };
 			for (int n = 1; n <= Levels; n++) {
-				Host.AddResource(n + "/carPosition", Asset(Make("carPosition", null, new Vector3(0, 0.5f, -8))));
+				Host.AddResource(n + "/carPosition", Asset(Make("carPosition", null, new Vector3(n * 0.2f, 0.5f, -8))));
 				Host.AddResource(n + "/level", Asset(LevelAsset()));
 			}
 			Host.AddResource("T1", Asset(Make("T1", null)));
@@ -62,6 +62,14 @@ public static class Scenes
 		return go;
 	}
 
+	// An object that takes taps: NGUI sends OnClick only to an object with an enabled collider.
+	static GameObject Tappable(string name, GameObject parent)
+	{
+		GameObject go = Make(name, parent);
+		Add<BoxCollider>(go);
+		return go;
+	}
+
 	static T Add<T>(GameObject go) where T : Component
 	{
 		return go.AddComponent<T>();
@@ -77,7 +85,7 @@ public static class Scenes
 	// A button that calls a method on another object, as bybutton does in the scenes.
 	static GameObject Button(string name, GameObject parent, GameObject target, string function)
 	{
-		GameObject go = Make(name, parent);
+		GameObject go = Tappable(name, parent);
 		bybutton b = Add<bybutton>(go);
 		b.target = target;
 		b.function = function;
@@ -87,7 +95,7 @@ public static class Scenes
 	// A level button that calls LevelManager by name, as inplayButtons does.
 	static GameObject PlayButton(string name, GameObject parent, string function)
 	{
-		GameObject go = Make(name, parent);
+		GameObject go = Tappable(name, parent);
 		inplayButtons b = Add<inplayButtons>(go);
 		b.targetName = "LevelManager";
 		b.function = function;
@@ -153,7 +161,7 @@ public static class Scenes
 		root.tag = "car";
 		Material body = new Material { name = "car" + (index + 1) };
 		Add<Rigidbody>(root);
-		Add<MeshRenderer>(root).materials = new[] { body };
+		Add<MeshRenderer>(root).sharedMaterials = new[] { body };
 		car c = Add<car>(root);
 		Add<CarPlay>(root);
 		materialColorMemory memory = Add<materialColorMemory>(root);
@@ -162,6 +170,7 @@ public static class Scenes
 		c.motor = Add<AudioSource>(root);
 		c.wheelType = new[] { car.wheel_type.vw, car.wheel_type.hotroad, car.wheel_type.truck, car.wheel_type.vw, car.wheel_type.wheel6 }[index];
 		c._6Wheel = c.wheelType == car.wheel_type.wheel6;
+		c.speedLimit = 40f;
 		c.pitch = 1f;
 		c.pitchMin = 0.5f;
 		c.pitchMax = 2f;
@@ -198,16 +207,17 @@ public static class Scenes
 		GameObject probe = Make("probe", level, new Vector3(3, 0.5f, 4));
 		probe.tag = "probe";
 		Box(probe, Vector3.one);
-		Add<MeshRenderer>(probe).materials = new[] { new Material { name = "probe" } };
+		Add<MeshRenderer>(probe).sharedMaterials = new[] { new Material { name = "probe" } };
 		GameObject first = null;
 		for (int k = 1; k <= 4; k++) {
 			GameObject go = Make("mechanic_0" + k, level, new Vector3(-4, 0.5f, 2 * k));
 			Box(go, Vector3.one);
 			mechanic_anm m = Add<mechanic_anm>(go);
 			m.anmType = (mechanic_anm.anm_type)(k - 1);
-			if (k % 2 == 1)
+			if (k % 2 == 1) {
 				m.tp = Add<TweenPosition>(go);
-			else
+				m.tp.from = m.tp.to = go.transform.localPosition;
+			} else
 				m.tr = Add<TweenRotation>(go);
 			m.startPos_y = 0.5f;
 			m.stopPos_y = 2.5f;
@@ -216,7 +226,9 @@ public static class Scenes
 			if (first == null)
 				first = go;
 		}
-		myCollTrigger trigger = Add<myCollTrigger>(Make("collTrigger", level, new Vector3(-2, 0.5f, 0)));
+		GameObject collTrigger = Make("collTrigger", level, new Vector3(-2, 0.5f, 0));
+		Box(collTrigger, Vector3.one);
+		myCollTrigger trigger = Add<myCollTrigger>(collTrigger);
 		trigger.target = first;
 		trigger.function = "open";
 		trigger.collTag = "car";
@@ -241,11 +253,11 @@ public static class Scenes
 		mainmenu menu = Add<mainmenu>(menuObject);
 		menu.bg = Make("bg", null);
 		GameObject first = menu.pan_first = Make("pan_first", null);
-		ToSelectPanel play = Add<ToSelectPanel>(Make("btn_play", first));
+		ToSelectPanel play = Add<ToSelectPanel>(Tappable("btn_play", first));
 		play.index = 1;
 		play.menuItem = menu;
 		for (int t = 1; t <= Themes; t++) {
-			GameObject go = Make("theme" + t, first);
+			GameObject go = Tappable("theme" + t, first);
 			thmButton theme = Add<thmButton>(go);
 			theme.thmIndex = t;
 			theme.menuItem = menu;
@@ -266,7 +278,7 @@ public static class Scenes
 			GameObject page = menu.levelNumerPanel[p] = Panel("page" + (p + 1), select, false);
 			Add<TweenPosition>(page).enabled = false;
 			for (int n = p * PerPage + 1; n <= (p + 1) * PerPage; n++) {
-				GameObject go = Make(n.ToString(), page);
+				GameObject go = Tappable(n.ToString(), page);
 				Add<levelButton>(go).levelLB = Label("Label", go);
 				Add<UISprite>(Make("Sprite", go)).spriteName = "guanka1";
 			}
@@ -284,7 +296,7 @@ public static class Scenes
 		Add<UISprite>(menu.btn_equip);
 		Add<UIButton>(menu.btn_equip);
 		Label("label", menu.btn_equip, "EQUIP");
-		GameObject buy = menu.btn_buy = Make("btn_buy", garage);
+		GameObject buy = menu.btn_buy = Tappable("btn_buy", garage);
 		WatchVideo share = Add<WatchVideo>(buy);
 		share.btn = Add<UIButton>(buy);
 		share.ani = Add<Animation>(buy);
@@ -351,15 +363,14 @@ public static class Scenes
 
 		GameObject play = control.GUI_playscreen = Panel("playScreen", null, true, true);
 		Controls(play);
-		GameObject pause = Make("btn_pause", play);
+		GameObject pause = Tappable("btn_pause", play);
 		Add<UIAnchor>(pause);
 		Add<smartAnchor>(pause);
 		Add<pauseButton>(pause);
-		Add<settingbutton>(Make("btn_setting", play));
-		Add<camswitchbutton>(Make("btn_camera", play));
-		GameObject skip = Make("btn_skip", play);
+		Add<settingbutton>(Tappable("btn_setting", play));
+		Add<camswitchbutton>(Tappable("btn_camera", play));
+		GameObject skip = Tappable("btn_skip", play);
 		Add<UISprite>(skip);
-		Add<BoxCollider>(skip);
 		WatchVideo video = Add<WatchVideo>(skip);
 		video.btn = Add<UIButton>(skip);
 		video.ani = Add<Animation>(skip);
@@ -420,7 +431,7 @@ public static class Scenes
 		string[] names = { "red", "blue", "green", "yellow" };
 		Color32[] colors = { new Color32(200, 30, 30, 255), new Color32(30, 60, 200, 255), new Color32(30, 160, 60, 255), new Color32(240, 210, 20, 255) };
 		for (int i = 0; i < names.Length; i++) {
-			setcolorBUtton button = Add<setcolorBUtton>(Make("color_" + names[i], settings));
+			setcolorBUtton button = Add<setcolorBUtton>(Tappable("color_" + names[i], settings));
 			button.setting = setting;
 			button.color = colors[i];
 		}

@@ -23,16 +23,9 @@ namespace GoogleMobileAds.Api
 
 	public enum AdPosition { Top, Bottom }
 
-	public class Reward : EventArgs
-	{
-		public string Type;
-		public double Amount;
-	}
+	public class Reward : EventArgs { }
 
-	public class AdFailedToLoadEventArgs : EventArgs
-	{
-		public string Message;
-	}
+	public class AdFailedToLoadEventArgs : EventArgs { }
 
 	public class CustomNativeEventArgs : EventArgs { }
 
@@ -118,7 +111,7 @@ namespace GoogleMobileAds.Android
 				return;
 			loaded = false;
 			Debug.Log("AdMob rewarded video shown");
-			Host.nextFrame.Add(() => { if (OnAdRewarded != null) OnAdRewarded(this, new Reward { Type = "reward", Amount = 1 }); });
+			Host.nextFrame.Add(() => { if (OnAdRewarded != null) OnAdRewarded(this, new Reward()); });
 		}
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements), an ad service: initialising makes it ready,
-// and showing an ad logs it and reports that the video ran to its end.
+// and showing an ad logs it and reports the result the host set for it (the video ran to its end
+// unless set otherwise).
 using System;
 
 namespace UnityEngine.Advertisements
@@ -16,8 +17,12 @@ namespace UnityEngine.Advertisements
 	{
 		public static bool isSupported { get; private set; }
 		public static bool isShowing { get; private set; }
-		/// <summary>Set by Initialize; the host may clear it to have no ad ready.</summary>
-		public static bool isInitialized { get; set; }
+		public static bool isInitialized { get; private set; }
+
+		/// <summary>Host hook, not Unity Ads API: the result the next Show reports.</summary>
+		public static ShowResult nextShowResult = ShowResult.Finished;
+		/// <summary>Host hook, not Unity Ads API: whether the service has an ad to give (no fill when false).</summary>
+		public static bool hasAd = true;
 
 		public static void Initialize(string appId, bool testMode)
 		{
@@ -28,16 +33,25 @@ namespace UnityEngine.Advertisements
 
 		public static bool isReady(string zoneId)
 		{
-			return isInitialized && !isShowing;
+			return isInitialized && hasAd && !isShowing;
 		}
 
 		public static void Show(string zoneId, ShowOptions options)
 		{
+			ShowResult result = nextShowResult;
+			nextShowResult = ShowResult.Finished;
 			isShowing = true;
-			Debug.Log("Unity Ads: video shown in " + (zoneId ?? "default"));
+			Debug.Log("Unity Ads: video shown in " + (zoneId ?? "default") + ": " + result);
 			isShowing = false;
 			if (options != null && options.resultCallback != null)
-				options.resultCallback(ShowResult.Finished);
+				options.resultCallback(result);
+		}
+
+		internal static void Reset()
+		{
+			isSupported = isShowing = isInitialized = false;
+			nextShowResult = ShowResult.Finished;
+			hasAd = true;
 		}
 	}
 }

@@ -27,7 +27,12 @@ public class UISprite : UIWidget
 
 public class UIButton : MonoBehaviour
 {
-	public bool isEnabled = true;
+	// As in NGUI, the button is enabled while its collider is, and a tap needs an enabled collider.
+	public bool isEnabled
+	{
+		get { Collider c = GetComponent<Collider>(); return enabled && c != null && c.enabled; }
+		set { Collider c = GetComponent<Collider>(); if (c != null) c.enabled = value; }
+	}
 	public string normalSprite;
 	public string hoverSprite;
 }
@@ -174,5 +179,14 @@ public static class NGUITools
 
 public static class Localization
 {
-	public static string language = "English";
+	static string current = "";
+
+	// The screen's texts would show the language set: the stand-in logs it.
+	public static string language
+	{
+		get { return current; }
+		set { current = value; Debug.Log("Language: " + value); }
+	}
+
+	internal static void Reset() { current = ""; }
 }

@@ -53,7 +53,6 @@ namespace UnityEngine
 				{
 					best = enter;
 					hitInfo.point = origin + d * enter;
-					hitInfo.distance = enter;
 					hitInfo.collider = box;
 				}
 			}
@@ -95,9 +94,25 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public Material[] materials = new Material[0];
+		public Material[] sharedMaterials = new Material[0];
+		bool instanced;
 		public int lightmapIndex = -1;
 		public Vector4 lightmapTilingOffset;
+
+		// As in Unity, the first read gives this renderer its own copies, named "<name> (Instance)".
+		public Material[] materials
+		{
+			get
+			{
+				if (!instanced)
+				{
+					instanced = true;
+					sharedMaterials = Array.ConvertAll(sharedMaterials, m => m == null ? null : new Material { name = m.name + " (Instance)", color = m.color });
+				}
+				return sharedMaterials;
+			}
+			set { sharedMaterials = value; instanced = true; }
+		}
 
 		public Material material
 		{

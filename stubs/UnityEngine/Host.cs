@@ -3,6 +3,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
@@ -28,8 +30,10 @@ namespace UnityEngine
 		/// <summary>Seconds one frame of the player loop lasts.</summary>
 		public const float FrameTime = 0.02f;
 		public static string loadedScene { get; private set; }
+		/// <summary>Set by Application.Quit: the player has ended.</summary>
+		public static bool quit { get; internal set; }
 
-		/// <summary>Clears every object, scene, resource, timer, input and PlayerPrefs.</summary>
+		/// <summary>Puts every static back as at a new start: objects, scenes, resources, timers, input, PlayerPrefs, settings.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject go in objects)
@@ -46,8 +50,44 @@ namespace UnityEngine
 			GUI.pressed = null;
 			PlayerPrefs.DeleteAll();
 			Application.platform = RuntimePlatform.Android;
-			Application.systemLanguage = SystemLanguage.English;
+			Application.systemLanguage = MachineLanguage();
 			Screen.width = 1280; Screen.height = 720;
+			Localization.Reset();
+			QualitySettings.level = 0;
+			LightmapSettings.lightmaps = new[] { new LightmapData() };
+			Advertisements.Advertisement.Reset();
+			quit = false;
+		}
+
+		/// <summary>The machine's language (CultureInfo.CurrentUICulture) as a SystemLanguage; Unknown when it names none.</summary>
+		internal static SystemLanguage MachineLanguage()
+		{
+			CultureInfo culture = CultureInfo.CurrentUICulture;
+			while (!culture.IsNeutralCulture && culture.Parent.Name != "")
+				culture = culture.Parent;
+			SystemLanguage language;
+			return Enum.TryParse(culture.EnglishName, out language) ? language : SystemLanguage.Unknown;
+		}
+
+		/// <summary>Reads PlayerPrefs from a file kept between runs, as the device keeps them; lines "KEY\tint|string\tVALUE".</summary>
+		public static void LoadPrefs(string path)
+		{
+			if (!File.Exists(path))
+				return;
+			foreach (string line in File.ReadAllLines(path))
+			{
+				string[] parts = line.Split(new[] { '\t' }, 3);
+				if (parts.Length == 3)
+					PlayerPrefs.values[parts[0]] = parts[1] == "int" ? (object)int.Parse(parts[2], CultureInfo.InvariantCulture) : parts[2];
+			}
+		}
+
+		public static void SavePrefs(string path)
+		{
+			List<string> lines = new List<string>();
+			foreach (KeyValuePair<string, object> pair in PlayerPrefs.values)
+				lines.Add(pair.Key + "\t" + (pair.Value is int ? "int\t" + ((int)pair.Value).ToString(CultureInfo.InvariantCulture) : "string\t" + pair.Value));
+			File.WriteAllLines(path, lines);
 		}
 
 		/// <summary>Registers a scene; its build index is the order of registration.</summary>
@@ -178,11 +218,11 @@ namespace UnityEngine
 				Frame();
 		}
 
-		/// <summary>A tap on the object: OnClick, unless its collider is switched off.</summary>
+		/// <summary>A tap on the object: OnClick, when it has an enabled collider to take it.</summary>
 		public static void Click(GameObject go)
 		{
 			Collider collider = go.GetComponent<Collider>();
-			if (collider != null && !collider.enabled)
+			if (collider == null || !collider.enabled)
 				return;
 			Message(go, "OnClick", null);
 		}

@@ -83,8 +83,6 @@ namespace UnityEngine
 		public int layer;
 		public readonly Transform transform;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -184,16 +182,17 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool isEnabled = true;
+		// Kept as "disabled" so that a component made without running its constructor starts enabled.
+		bool disabled;
 
 		public bool enabled
 		{
-			get { return isEnabled; }
+			get { return !disabled; }
 			set
 			{
-				if (isEnabled == value)
+				if (disabled == !value)
 					return;
-				isEnabled = value;
+				disabled = !value;
 				if (gameObject != null)
 					Host.Refresh(gameObject);
 			}
@@ -264,7 +263,7 @@ namespace UnityEngine
 				newParent.children.Add(this);
 		}
 
-		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
+		internal Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
@@ -276,7 +275,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Vector3 lossyScale
+		internal Vector3 lossyScale
 		{
 			get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
 		}
@@ -307,7 +306,7 @@ namespace UnityEngine
 			return position + rotation * Vector3.Scale(lossyScale, point);
 		}
 
-		public Vector3 InverseTransformPoint(Vector3 point)
+		internal Vector3 InverseTransformPoint(Vector3 point)
 		{
 			Vector3 p = Quaternion.Inverse(rotation) * (point - position);
 			Vector3 s = lossyScale;

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 namespace UnityEngine
 {
 	public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android }
-	public enum SystemLanguage { English, French, German, Italian, Japanese, Portuguese, Russian, Spanish, Turkish }
+	public enum SystemLanguage { English, French, German, Italian, Portuguese, Russian, Spanish, Turkish, Unknown }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum KeyCode { None, Space, F10 }
 	public enum LightShadows { None, Hard, Soft }
@@ -17,15 +17,15 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public class HeaderAttribute : Attribute
 	{
-		public readonly string header;
-		public HeaderAttribute(string header) { this.header = header; }
+		public HeaderAttribute(string header) { }
 	}
 
 	public static class Application
 	{
 		/// <summary>Settable by the host; the game targets Android.</summary>
 		public static RuntimePlatform platform = RuntimePlatform.Android;
-		public static SystemLanguage systemLanguage = SystemLanguage.English;
+		/// <summary>The machine's language, as Unity reports the device's; settable by the host.</summary>
+		public static SystemLanguage systemLanguage = Host.MachineLanguage();
 
 		public static void LoadLevel(string name) { Host.LoadScene(name); }
 		public static void LoadLevel(int index) { Host.LoadScene(Host.scenes[index]); }
@@ -38,7 +38,12 @@ namespace UnityEngine
 		}
 
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
-		public static void Quit() { Debug.Log("Application.Quit"); }
+		/// <summary>The player ends: the host sees Host.quit and stops.</summary>
+		public static void Quit()
+		{
+			Debug.Log("Application.Quit");
+			Host.quit = true;
+		}
 
 		// No renderer: the screenshot is a blank placeholder PNG (one white pixel).
 		public static void CaptureScreenshot(string filename)
@@ -101,7 +106,7 @@ namespace UnityEngine
 
 	public static class PlayerPrefs
 	{
-		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
 		public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
 		public static void SetInt(string key, int value) { values[key] = value; }
@@ -119,7 +124,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		static int level;
+		internal static int level;
 		public static int GetQualityLevel() { return level; }
 		public static void SetQualityLevel(int index) { level = index; }
 	}
