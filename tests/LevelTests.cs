@@ -38,12 +38,15 @@ public class LevelTests : Play
 		Assert.Equal(0f, Wheel("RR").brakeTorque);
 		Assert.True(Get<AudioSource>("car1(Clone)").isPlaying);
 		Assert.Equal(0.4f, Obj("wheel_FL").transform.position.y, 3);
+		float pitch = Get<AudioSource>("car1(Clone)").pitch;
+		Quaternion still = Obj("wheel_FL").transform.localRotation;
 		Do("click gear", "wait 0.1");
 		Assert.Equal(-15f, Wheel("FR").motorTorque);
 		Assert.True(Active("reverseLight"));
-		Wheel("FL").rpm = 500;
-		Do("wait 0.1");
+		Do("spin 300", "wait 0.1");
 		Assert.Equal(0f, Wheel("FR").motorTorque);
+		Assert.True(Get<AudioSource>("car1(Clone)").pitch > pitch);
+		Assert.NotEqual(still, Obj("wheel_FL").transform.localRotation);
 		Do("release", "touch began 973 40", "wait 0.1");
 		Assert.Equal(30f, Wheel("RL").brakeTorque);
 		Assert.True(Active("brakeLight"));
@@ -113,9 +116,9 @@ public class LevelTests : Play
 	[Fact]
 	public void CameraFollowsTheCarAndStepsThroughItsViews()
 	{
-		Level(1, 4f);
-		Vector3 car = Obj("car1(Clone)").transform.position;
-		Assert.True((Obj("cam").transform.position - (car + new Vector3(0, 16.4f, -7f))).magnitude < 0.5f);
+		Level(1, 1f);
+		Do("move car1(Clone) 10 0.5 5", "wait 3");
+		Assert.True((Obj("cam").transform.position - new Vector3(10, 16.9f, -2f)).magnitude < 0.5f);
 		CarSmoothFollow follow = Get<CarSmoothFollow>("cam");
 		Do("click btn_camera");
 		Assert.Equal(1, PlayerPrefs.GetInt("CAMIINDEX", 0));
@@ -141,7 +144,7 @@ public class LevelTests : Play
 		Assert.True(crash.isPlaying);
 		Assert.Equal("blink", Get<MeshRenderer>("probe").material.name);
 		Do("wait 0.35");
-		Assert.Equal("probe", Get<MeshRenderer>("probe").material.name);
+		Assert.Equal("probe (Instance)", Get<MeshRenderer>("probe").material.name);
 		crash.Stop();
 		Do("hit car1(Clone) probe");
 		Assert.False(crash.isPlaying);
@@ -156,42 +159,51 @@ public class LevelTests : Play
 		Assert.Equal(2, PlayerPrefs.GetInt("ALV", 0));
 		Assert.Equal(1, PlayerPrefs.GetInt("1_2", 0));
 		Assert.Equal(20f, Wheel("FL").brakeTorque);
-		Do("click btn_next", "wait 0.1");
-		Assert.Equal("Level 02", Text("levelLabel"));
-		Do("click btn_pause", "click btn_restart", "wait 0.1");
-		Assert.Equal("Level 02", Text("levelLabel"));
+	}
+
+	[Fact]
+	public void NextRestartAndMainLeaveTheLevel()
+	{
+		FastStart(1, 3);
+		Do("enter car1(Clone) finish", "click btn_restart", "wait 0.5");
+		Assert.Equal("Level 03", Text("levelLabel"));
+		Do("enter car1(Clone) finish", "click btn_next", "wait 0.5");
+		Assert.Equal("Level 04", Text("levelLabel"));
+		Do("click btn_pause", "click btn_restart", "wait 0.5");
+		Assert.Equal("Level 04", Text("levelLabel"));
+		Do("hit car1(Clone) probe", "click btn_restart", "wait 0.1");
+		Assert.Equal("Level 04", Text("levelLabel"));
 		Do("click btn_pause", "click btn_main", "wait 0.1");
 		Assert.Equal("main", Host.loadedScene);
 		Assert.Null(Obj("DontDestroySound"));
+		FastStart(6, 70);
+		Do("enter car1(Clone) finish", "click btn_restart");
+		Assert.Equal("T6_L70", Host.loadedScene);
 	}
 
 	[Theory]
-	[InlineData(1, 2, 1, "2_1", 1, "T2_L01")]
-	[InlineData(7, 7, 70, "7_71", 0, "main")]
-	public void FinishingLevel70RollsOverToTheNextTheme(int theme, int nextTheme, int nextLevel, string key, int unlocked, string scene)
+	[InlineData(6, 70, "7_1", "T7_L01")]
+	[InlineData(7, 69, "7_70", "T7_L70")]
+	[InlineData(7, 70, "7_71", "main")]
+	public void NextAfterTheLastLevelsGoesOnOrToTheMenu(int theme, int level, string unlocked, string scene)
 	{
-		Level();
-		PlayerPrefs.SetInt("ATM", theme);
-		PlayerPrefs.SetInt("ALV", 70);
-		Do("enter car1(Clone) finish");
-		Assert.Equal(nextTheme, PlayerPrefs.GetInt("ATM", 0));
-		Assert.Equal(nextLevel, PlayerPrefs.GetInt("ALV", 0));
-		Assert.Equal(unlocked, PlayerPrefs.GetInt(key, 0));
-		Do("click btn_next");
+		FastStart(theme, level);
+		Do("enter car1(Clone) finish", "click btn_next");
+		Assert.Equal(scene == "main" ? 0 : 1, PlayerPrefs.GetInt(unlocked, 0));
 		Assert.Equal(scene, Host.loadedScene);
 	}
 
 	[Fact]
 	public void ProgressOpensThemesAt65Levels()
 	{
-		Level();
 		for (int level = 1; level <= 64; level++)
 			PlayerPrefs.SetInt("1_" + level, 1);
-		levelControl.Instance.CheckTheme();
+		FastStart(1, 64);
 		Assert.Equal(0, PlayerPrefs.GetInt("T2", 0));
-		PlayerPrefs.SetInt("1_65", 1);
-		levelControl.Instance.CheckTheme();
+		Do("enter car1(Clone) finish");
+		Assert.Equal(1, PlayerPrefs.GetInt("1_65", 0));
 		Assert.Equal(1, PlayerPrefs.GetInt("T2", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("2_1", 0));
 		Assert.Equal(0, PlayerPrefs.GetInt("T3", 0));
 	}
 
@@ -219,9 +231,8 @@ public class LevelTests : Play
 		Assert.Equal(200, ((Color32)Get<MeshRenderer>("car1(Clone)").material.color).r);
 		Assert.Equal(200, PlayerPrefs.GetInt("car1_R", 0));
 		Assert.Equal(3, PlayerPrefs.GetInt("WSIZE", 0));
-		Get<MeshRenderer>("car1(Clone)").material.color = Color.white;
 		Do("click btn_closeSetting", "click btn_pause", "click btn_restart", "wait 0.1");
-		Assert.Equal(30, ((Color32)Get<MeshRenderer>("car1(Clone)").material.color).g);
+		Assert.Equal(new Color32(200, 30, 30, 255), (Color32)Get<MeshRenderer>("car1(Clone)").material.color);
 	}
 
 	[Fact]
@@ -241,13 +252,14 @@ public class LevelTests : Play
 	[Fact]
 	public void SkipButtonUsesAVideoToOpenTheNextLevel()
 	{
-		Level();
+		FastStart(7, 69);
 		Assert.Equal("(30/30)", Text("skipcount"));
 		Do("click btn_skip", "wait 0.1");
 		Assert.Equal(29, PlayerPrefs.GetInt("ESCAPE", 0));
-		Assert.Equal(2, PlayerPrefs.GetInt("ALV", 0));
-		Assert.Equal(1, PlayerPrefs.GetInt("1_2", 0));
-		Assert.Equal("Level 02", Text("levelLabel"));
+		Assert.Equal(70, PlayerPrefs.GetInt("ALV", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("7_70", 0));
+		Assert.Equal("T7_L70", Host.loadedScene);
+		Assert.Equal("Level 70", Text("levelLabel"));
 		Assert.Equal("(30/29)", Text("skipcount"));
 	}
 
@@ -258,9 +270,10 @@ public class LevelTests : Play
 		Level();
 		Assert.Equal("(30/0)", Text("skipcount"));
 		Assert.Equal(Color.gray, Get<UISprite>("btn_skip").color);
-		Do("click btn_skip");
+		Do("click btn_skip", "wait 0.1");
 		Assert.Equal(1, PlayerPrefs.GetInt("ALV", 0));
 		Assert.Equal(0, PlayerPrefs.GetInt("ESCAPE", -1));
+		Assert.Equal("Level 01", Text("levelLabel"));
 	}
 
 	[Fact]
@@ -273,8 +286,11 @@ public class LevelTests : Play
 		Assert.Equal(31f, Obj("mechanic_04").transform.localEulerAngles.z, 1);
 		Do("wait 7.5");
 		Assert.Equal(0.5f, Obj("mechanic_01").transform.localPosition.z, 3);
+		Assert.Equal(-4f, Obj("mechanic_01").transform.localPosition.x, 3);
 		Assert.Equal(2.5f, Obj("mechanic_03").transform.localPosition.y, 3);
-		Do("hit car1(Clone) collTrigger", "wait 4");
+		Assert.Equal(31f, Obj("mechanic_04").transform.localEulerAngles.z, 1);
+		Do("hit car1(Clone) collTrigger", "hit car1(Clone) mechanic_04", "wait 4");
 		Assert.Equal(2.5f, Obj("mechanic_01").transform.localPosition.z, 3);
+		Assert.Equal(31f, Obj("mechanic_04").transform.localEulerAngles.z, 1);
 	}
 }

@@ -27,7 +27,7 @@ public class MenuTests : Play
 
 	[Theory]
 	[InlineData(SystemLanguage.Turkish, "Turkish")]
-	[InlineData(SystemLanguage.Japanese, "English")]
+	[InlineData(SystemLanguage.Unknown, "English")]
 	public void FirstStartFollowsTheSystemLanguage(SystemLanguage system, string language)
 	{
 		Application.systemLanguage = system;
@@ -110,6 +110,7 @@ public class MenuTests : Play
 		Assert.Contains("LV T1_L02", Log);
 		Do("wait 0.1");
 		Assert.Equal("Level 02", Text("levelLabel"));
+		Assert.Equal(0.4f, Obj("car1(Clone)").transform.position.x, 3);
 	}
 
 	[Fact]
@@ -126,16 +127,12 @@ public class MenuTests : Play
 	[Fact]
 	public void FastStartOpensTheLastLevelPlayed()
 	{
-		levelButton.theLevel = 0;
 		Menu();
 		Do("click btn_fast", "wait 0.1");
 		Assert.Equal("T1_L01", Host.loadedScene);
 		Assert.NotNull(Obj("car1(Clone)"));
 		Assert.Equal("Level 01", Text("levelLabel"));
-		PlayerPrefs.SetInt("ATM", 3);
-		PlayerPrefs.SetInt("ALV", 5);
-		Menu();
-		Do("click btn_fast", "wait 0.1");
+		FastStart(3, 5);
 		Assert.Equal("T3_L05", Host.loadedScene);
 		Assert.Equal("Level 05", Text("levelLabel"));
 	}
@@ -192,6 +189,8 @@ public class MenuTests : Play
 		Assert.False(Active("btn_buy"));
 		Assert.True(Active("btn_equip"));
 		Assert.Equal(0, PlayerPrefs.GetInt("WATCHTIMES", -1));
+		Do("click btn_equip");
+		Assert.Equal(0, PlayerPrefs.GetInt("CAR_TAG", 0));
 		TimeSpan left = DateTime.Parse(PlayerPrefs.GetString("nextBonusDate", "")) - DateTime.UtcNow;
 		Assert.InRange(left.TotalMinutes, 1438, 1440);
 	}
@@ -270,10 +269,11 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void FailedUpdateFetchShowsNothing()
+	public void FailedUpdateFetchShowsNothingAndRaisesNothing()
 	{
 		Menu();
 		Assert.False(Active("messageBox"));
+		Assert.DoesNotContain("Exception", Log);
 	}
 
 	[Fact]

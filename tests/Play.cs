@@ -21,8 +21,12 @@ public abstract class Play : IDisposable
 		Console.SetOut(log);
 		// Nothing listens on this port: the update check fails unless a test serves it.
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
-		Host.Reset();
-		Scenes.Register();
+		Program.Begin();
+		// The game's own statics, as at a new start of the player, on a device set to English.
+		levelButton.theLevel = 0;
+		mainmenu.carID = 0;
+		CytarenSdk.IsAdInitDone = false;
+		Application.systemLanguage = SystemLanguage.English;
 	}
 
 	public void Dispose()
@@ -67,6 +71,15 @@ public abstract class Play : IDisposable
 	{
 		Application.LoadLevel("main");
 		Host.Run(0.1f);
+	}
+
+	/// <summary>Saves the level last played (ATM, ALV), starts the menu and enters the level by fast start.</summary>
+	protected static void FastStart(int theme, int level, float wait = 0.5f)
+	{
+		PlayerPrefs.SetInt("ATM", theme);
+		PlayerPrefs.SetInt("ALV", level);
+		Menu();
+		Do("click btn_fast", "wait " + wait);
 	}
 
 	/// <summary>Chooses theme 1 and taps the level, then waits until the car has started.</summary>

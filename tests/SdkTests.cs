@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using appnext;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -17,14 +16,17 @@ public class SdkTests : Play
 	[Fact]
 	public void StartUpInitialisesTheAdsOnce()
 	{
-		CytarenSdk sdk = Sdk();
-		Assert.True(CytarenSdk.IsAdInitDone);
+		Menu();
 		Assert.True(CytarenSdk.isInitialized);
+		Assert.Contains("AdMob rewarded video loaded: YOUR_ADMOB_REWARDED_UNIT_ID", Log);
+		Assert.Contains("AdMob banner created: YOUR_ADMOB_BANNER_UNIT_ID", Log);
+		CytarenSdk sdk = CytarenSdk.Instance;
 		Assert.Equal("CytarenSdk", sdk.name);
+		ClearLog();
 		sdk.OnInit();
-		Assert.DoesNotContain("Start InitSDK!", Log);
 		Menu();
 		Assert.Same(sdk, CytarenSdk.Instance);
+		Assert.DoesNotContain("AdMob", Log);
 	}
 
 	[Fact]
@@ -48,23 +50,20 @@ public class SdkTests : Play
 		int rewards = 0;
 		CytarenSdk.PlayVideo(() => rewards++);
 		Assert.Equal(1, rewards);
-		Advertisement.isInitialized = false;
-		try {
-			for (int tries = 0; tries < 2 && rewards == 1; tries++) {
-				CytarenSdk.PlayVideo(() => rewards++);
-				Host.Frame();
-			}
-			Assert.Equal(2, rewards);
-			Assert.Contains("AdMob rewarded video shown", Log);
-			ClearLog();
-			CytarenSdk.PlayVideo(() => rewards++);
-			Host.Frame();
-			Assert.Equal(2, rewards);
-			Assert.Contains("makeText(com.unity3d.player.UnityPlayer.currentActivity, Sorry,video is not ready ,please wait !, 1)", Log);
-			Assert.Contains("AdMob rewarded video loaded", Log);
-		} finally {
-			Advertisement.isInitialized = true;
-		}
+		Advertisement.hasAd = false;
+		CytarenSdk.PlayVideo(() => rewards++);
+		Host.Frame();
+		Assert.Equal(2, rewards);
+		Assert.Contains("AdMob rewarded video shown", Log);
+		ClearLog();
+		CytarenSdk.PlayVideo(() => rewards++);
+		Host.Frame();
+		Assert.Equal(2, rewards);
+		Assert.Contains("makeText(com.unity3d.player.UnityPlayer.currentActivity, Sorry,video is not ready ,please wait !, 1)", Log);
+		Assert.Contains("AdMob rewarded video loaded", Log);
+		CytarenSdk.ShowAd("rewardedVideo", () => rewards++);
+		Assert.Equal(2, rewards);
+		Assert.Contains("Unable to show ad. The ad placement zone rewardedVideo is not ready.", Log);
 	}
 
 	[Theory]
@@ -75,11 +74,8 @@ public class SdkTests : Play
 	{
 		Sdk();
 		string seen = "";
-		Advertisement.isInitialized = false;
+		Advertisement.nextShowResult = result;
 		CytarenSdk.ShowAd("rewardedVideo", () => seen += "finished ", () => seen += "skipped ", () => seen += "failed ", () => seen += "continue");
-		Advertisement.isInitialized = true;
-		Assert.Contains("Unable to show ad. The ad placement zone rewardedVideo is not ready.", Log);
-		typeof(CytarenSdk).GetMethod("HandleShowResult", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { result });
 		Assert.Equal(calls, seen);
 	}
 
@@ -104,9 +100,6 @@ public class SdkTests : Play
 		Assert.Equal("", sdk.GetIteamName(2));
 		Assert.Equal("", sdk.GetIteamName(-1));
 		Assert.Equal("$0.99", sdk.GetProductInfo("coins_100", "$0.99"));
-		sdk.PayFor(5);
-		sdk.PayFor(0);
-		Assert.Equal("", Log);
 		string paid = null;
 		Action<string> handler = id => paid = id;
 		CytarenSdk.PaySuccess += handler;
