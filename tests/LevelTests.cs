@@ -264,7 +264,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void WithNoSkipsLeftTheButtonIsGreyedAndOff()
+	public void WithNoSkipsLeftTheButtonIsGreyedAndATapSkipsNothing()
 	{
 		PlayerPrefs.SetInt("ESCAPE", 0);
 		Level();
