@@ -113,13 +113,16 @@ public static class Program
 			return null;
 		case "spin":
 			Transform car = Active("car", true).transform;
-			for (int i = 0; i < car.childCount; i++)
-				if (car.GetChild(i).GetComponent<WheelCollider>() != null)
-					car.GetChild(i).GetComponent<WheelCollider>().rpm = Number(w[1]);
+			for (int i = 0; i < car.childCount; i++) {
+				WheelCollider wheel = car.GetChild(i).GetComponent<WheelCollider>();
+				if (wheel != null)
+					wheel.rpm = Number(w[1]);
+			}
 			return null;
 		case "move":
-			float angle;
-			bool turned = w.Length > 5 && float.TryParse(w[w.Length - 4], NumberStyles.Float, CultureInfo.InvariantCulture, out angle);
+			// Four numbers after the name (X Y Z ANGLE) when the fourth word from the end is one too.
+			float x;
+			bool turned = w.Length > 5 && float.TryParse(w[w.Length - 4], NumberStyles.Float, CultureInfo.InvariantCulture, out x);
 			int at = w.Length - (turned ? 4 : 3);
 			Transform moved = Active(string.Join(" ", w, 1, at - 1)).transform;
 			moved.position = new Vector3(Number(w[at]), Number(w[at + 1]), Number(w[at + 2]));
