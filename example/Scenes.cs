@@ -217,8 +217,9 @@ public static class Scenes
 			if (k % 2 == 1) {
 				m.tp = Add<TweenPosition>(go);
 				m.tp.from = m.tp.to = go.transform.localPosition;
-			} else
+			} else {
 				m.tr = Add<TweenRotation>(go);
+			}
 			m.startPos_y = 0.5f;
 			m.stopPos_y = 2.5f;
 			m.openTime = 4f;

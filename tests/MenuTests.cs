@@ -28,9 +28,12 @@ public class MenuTests : Play
 	[Theory]
 	[InlineData(SystemLanguage.Turkish, "Turkish")]
 	[InlineData(SystemLanguage.Unknown, "English")]
-	public void FirstStartFollowsTheSystemLanguage(SystemLanguage system, string language)
+	public void FirstStartFollowsTheSystemLanguageAndLaterStartsKeepIt(SystemLanguage system, string language)
 	{
 		Application.systemLanguage = system;
+		Menu();
+		Assert.Equal(language, Localization.language);
+		Application.systemLanguage = SystemLanguage.German;
 		Menu();
 		Assert.Equal(language, Localization.language);
 	}

@@ -179,14 +179,11 @@ public static class NGUITools
 
 public static class Localization
 {
-	static string current = "";
-
-	// The screen's texts would show the language set: the stand-in logs it.
+	// Kept in PlayerPrefs under "Language", as NGUI keeps it between starts. The screen's texts would
+	// show the language set: the stand-in logs it.
 	public static string language
 	{
-		get { return current; }
-		set { current = value; Debug.Log("Language: " + value); }
+		get { return PlayerPrefs.GetString("Language", ""); }
+		set { PlayerPrefs.SetString("Language", value); Debug.Log("Language: " + value); }
 	}
-
-	internal static void Reset() { current = ""; }
 }

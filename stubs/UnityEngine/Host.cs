@@ -33,7 +33,7 @@ namespace UnityEngine
 		/// <summary>Set by Application.Quit: the player has ended.</summary>
 		public static bool quit { get; internal set; }
 
-		/// <summary>Puts every static back as at a new start: objects, scenes, resources, timers, input, PlayerPrefs, settings.</summary>
+		/// <summary>Puts every static back as at a new start: objects, scenes, resources, timers, input, PlayerPrefs (the language with them), settings.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject go in objects)
@@ -52,7 +52,6 @@ namespace UnityEngine
 			Application.platform = RuntimePlatform.Android;
 			Application.systemLanguage = MachineLanguage();
 			Screen.width = 1280; Screen.height = 720;
-			Localization.Reset();
 			QualitySettings.level = 0;
 			LightmapSettings.lightmaps = new[] { new LightmapData() };
 			Advertisements.Advertisement.Reset();
@@ -82,6 +81,7 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Writes PlayerPrefs back to that file, in the lines LoadPrefs reads.</summary>
 		public static void SavePrefs(string path)
 		{
 			List<string> lines = new List<string>();
