@@ -16,7 +16,8 @@ namespace UnityEngine.Advertisements
 	public static class Advertisement
 	{
 		public static bool isSupported { get; private set; }
-		public static bool isShowing { get; private set; }
+		// Show runs the video to its end before it returns: between frames no ad is showing.
+		public static bool isShowing { get { return false; } }
 		public static bool isInitialized { get; private set; }
 
 		/// <summary>Host hook, not Unity Ads API: the result the next Show reports.</summary>
@@ -33,23 +34,21 @@ namespace UnityEngine.Advertisements
 
 		public static bool isReady(string zoneId)
 		{
-			return isInitialized && hasAd && !isShowing;
+			return isInitialized && hasAd;
 		}
 
 		public static void Show(string zoneId, ShowOptions options)
 		{
 			ShowResult result = nextShowResult;
 			nextShowResult = ShowResult.Finished;
-			isShowing = true;
 			Debug.Log("Unity Ads: video shown in " + (zoneId ?? "default") + ": " + result);
-			isShowing = false;
 			if (options != null && options.resultCallback != null)
 				options.resultCallback(result);
 		}
 
 		internal static void Reset()
 		{
-			isSupported = isShowing = isInitialized = false;
+			isSupported = isInitialized = false;
 			nextShowResult = ShowResult.Finished;
 			hasAd = true;
 		}
