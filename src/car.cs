@@ -218,8 +218,8 @@ public class car : MonoBehaviour {
 
             if (_6Wheel)
             {
-                wArka_sag_extra.brakeTorque = 0;
-                wArka_sol_extra.brakeTorque = 0;
+                wArka_sag_extra.brakeTorque = 30;
+                wArka_sol_extra.brakeTorque = 30;
             }
 
             far.SetActive(true);
@@ -326,7 +326,7 @@ public class car : MonoBehaviour {
     void meshApp_hotroad()
     {
         arka_sag.transform.Rotate(wArka_sag.rpm * 6 * Time.deltaTime, 0, 0);
-        arka_sol.transform.Rotate(wArka_sag.rpm * 6 * Time.deltaTime, 0, 0);
+        arka_sol.transform.Rotate(wArka_sol.rpm * 6 * Time.deltaTime, 0, 0);
         on_sag.transform.Rotate(wOn_sag.rpm * 6 * Time.deltaTime, 0, 0);
         on_sol.transform.Rotate(wOn_sol.rpm * 6 * Time.deltaTime, 0, 0);
 
@@ -340,12 +340,12 @@ public class car : MonoBehaviour {
 	void meshApp_vw()
 	{
         arka_sag.transform.Rotate(0, 0, -(wArka_sag.rpm * 6 * Time.deltaTime));
-        arka_sol.transform.Rotate(0, 0, -(wArka_sag.rpm * 6 * Time.deltaTime));
+        arka_sol.transform.Rotate(0, 0, -(wArka_sol.rpm * 6 * Time.deltaTime));
         on_sag.transform.Rotate(0, 0, (wOn_sag.rpm * 6 * Time.deltaTime));
         on_sol.transform.Rotate(0, 0, (wOn_sol.rpm * 6 * Time.deltaTime));
 
         on_sol.transform.rotation = wOn_sol.transform.rotation * Quaternion.Euler(0, wOn_sol.steerAngle + 270, -RotationValueFL);
-        on_sag.transform.rotation = wOn_sag.transform.rotation * Quaternion.Euler(0, wOn_sag.steerAngle + 270, -RotationValueFL);
+        on_sag.transform.rotation = wOn_sag.transform.rotation * Quaternion.Euler(0, wOn_sag.steerAngle + 270, -RotationValueFR);
 
         RotationValueFL += wOn_sol.rpm * 6 * Time.deltaTime;
         RotationValueFR += wOn_sag.rpm * 6 * Time.deltaTime;
@@ -356,12 +356,12 @@ public class car : MonoBehaviour {
     {
 
         arka_sag.transform.Rotate(wArka_sag.rpm * 6 * Time.deltaTime, 0, 0);
-        arka_sol.transform.Rotate(wArka_sag.rpm * 6 * Time.deltaTime, 0, 0);
+        arka_sol.transform.Rotate(wArka_sol.rpm * 6 * Time.deltaTime, 0, 0);
         on_sag.transform.Rotate(wOn_sag.rpm * 6 * Time.deltaTime, 0, 0);
         on_sol.transform.Rotate(wOn_sol.rpm * 6 * Time.deltaTime, 0, 0);
 
         arka_sag_extra.transform.Rotate(wArka_sag.rpm * 6 * Time.deltaTime, 0, 0);
-        arka_sol_extra.transform.Rotate(wArka_sag.rpm * 6 * Time.deltaTime, 0, 0);
+        arka_sol_extra.transform.Rotate(wArka_sol.rpm * 6 * Time.deltaTime, 0, 0);
 
 
         on_sol.transform.rotation = wOn_sol.transform.rotation * Quaternion.Euler(RotationValueFL, wOn_sol.steerAngle, 0);

@@ -449,20 +449,20 @@ public class direksiyon_v1 : MonoBehaviour {
 
         if (gazStatus)
         {
-            gazSprite.GetComponent<UISprite>().spriteName = gazNorm;
+            gazSprite.GetComponent<UISprite>().spriteName = gazClick;
         }
         else
         {
-            gazSprite.GetComponent<UISprite>().spriteName = gazClick;
+            gazSprite.GetComponent<UISprite>().spriteName = gazNorm;
         }
 
         if (frenStatus)
         {
-            frenSprite.GetComponent<UISprite>().spriteName = frenNorm;
+            frenSprite.GetComponent<UISprite>().spriteName = frenClick;
         }
         else
         {
-            frenSprite.GetComponent<UISprite>().spriteName = frenClick;
+            frenSprite.GetComponent<UISprite>().spriteName = frenNorm;
         }
     }
 

@@ -11,6 +11,8 @@ public class levelButton : MonoBehaviour {
     private bool enb;
     private GameObject LOADER;
     private Color32 orange;
+    private string unlockedSprite;
+    private int unlockedDepth;
 
 
     void Awake()
@@ -24,6 +26,8 @@ public class levelButton : MonoBehaviour {
             {
                 backColor = gameObject.transform.GetChild(i).GetComponent<UISprite>();
                 orange = backColor.color;
+                unlockedSprite = backColor.spriteName;
+                unlockedDepth = backColor.depth;
             }
         
         }
@@ -57,6 +61,8 @@ public class levelButton : MonoBehaviour {
         else
         {
             backColor.color = orange;
+            backColor.spriteName = unlockedSprite;
+            backColor.depth = unlockedDepth;
             enb = true;
         }
 

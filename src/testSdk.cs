@@ -117,6 +117,10 @@ public class TestSdk : MonoBehaviour
 
     public void ShowAd()
     {
+        if (Application.platform != RuntimePlatform.Android)
+        {
+            return;
+        }
 
         AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject mContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");

@@ -35,6 +35,8 @@ public class LevelTests : Play
 		Do("wait 1");
 		foreach (string w in new[] { "FL", "FR", "RL", "RR" })
 			Assert.Equal(15f, Wheel(w).motorTorque);
+		Assert.Equal("gaz_click", Get<UISprite>("gaz").spriteName);
+		Assert.Equal("fren_norm", Get<UISprite>("fren").spriteName);
 		Assert.Equal(0f, Wheel("RR").brakeTorque);
 		Assert.True(Get<AudioSource>("car1(Clone)").isPlaying);
 		Assert.Equal(0.4f, Obj("wheel_FL").transform.position.y, 3);
@@ -50,6 +52,13 @@ public class LevelTests : Play
 		Do("release", "touch began 973 40", "wait 0.1");
 		Assert.Equal(30f, Wheel("RL").brakeTorque);
 		Assert.True(Active("brakeLight"));
+		Assert.Equal("fren_click", Get<UISprite>("fren").spriteName);
+		// The six-wheeler brakes on its extra rear wheels too.
+		PlayerPrefs.SetInt("CAR_TAG", 4);
+		Level();
+		Do("wait 0.1");
+		Assert.Equal(30f, Wheel("RL2").brakeTorque);
+		Assert.Equal(30f, Wheel("RR2").brakeTorque);
 	}
 
 	[Fact]

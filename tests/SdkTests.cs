@@ -27,6 +27,13 @@ public class SdkTests : Play
 		Menu();
 		Assert.Same(sdk, CytarenSdk.Instance);
 		Assert.DoesNotContain("AdMob", Log);
+		// A script reads Instance before the SDK object's Awake: the object it found stays.
+		GameObject.Destroy(sdk.gameObject);
+		Host.Frame();
+		CytarenSdk early = null;
+		Host.Build(() => { new GameObject("sdk").AddComponent<CytarenSdk>(); early = CytarenSdk.Instance; });
+		Host.Frame();
+		Assert.Same(early, CytarenSdk.Instance);
 	}
 
 	[Fact]

@@ -226,8 +226,8 @@ public class CytarenSdk : MonoBehaviour
 		// A fixed name lets messages addressed by GameObject name reach this object.
 		gameObject.name = "CytarenSdk";
 		// Only the first instance survives across scenes. A copy in a later scene destroys its own
-		// GameObject.
-		if (_instance != null) 
+		// GameObject. A lookup that ran before this Awake may already hold this object.
+		if (_instance != null && _instance != this) 
 		{
 			Destroy(gameObject);
 			return;

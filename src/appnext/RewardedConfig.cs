@@ -60,6 +60,7 @@ namespace appnext
 				AndroidJNIHelper.GetMethodID(configAndroid.GetRawClass(), "isShowClose", "()Z"), new jvalue[0]);
             orientation = AndroidJNI.CallStringMethod(configAndroid.GetRawObject(),
 				AndroidJNIHelper.GetMethodID(configAndroid.GetRawClass(), "getOrientation", "()Ljava/lang/String;"), new jvalue[0]);
+            configAndroid.Dispose();
         }
 
         public string getButtonColor()
