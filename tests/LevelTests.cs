@@ -56,7 +56,6 @@ public class LevelTests : Play
 		// The six-wheeler brakes on its extra rear wheels too.
 		PlayerPrefs.SetInt("CAR_TAG", 4);
 		Level();
-		Do("wait 0.1");
 		Assert.Equal(30f, Wheel("RL2").brakeTorque);
 		Assert.Equal(30f, Wheel("RR2").brakeTorque);
 	}
