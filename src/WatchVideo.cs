@@ -88,9 +88,7 @@ public class WatchVideo : MonoBehaviour
 	private void GetFreeCoin(bool success, int rewardId)
 	{
 		if (success) {
-			int id = rewardId;
-
-			switch (id) {
+			switch (rewardId) {
 			case 1://免费金币节点
 				WatchSuccess (COIN_CNT);
 				break;
@@ -204,9 +202,7 @@ public class WatchVideo : MonoBehaviour
 	protected TimeSpan CalculateTime()
 	{
 		// 当前时间延迟一个广告设定的剩余时间与当前时间的差
-		var ts = this.LastWatchTime - DateTime.UtcNow;
-
-		return ts;
+		return this.LastWatchTime - DateTime.UtcNow;
 	}
 
 	public bool CanWatchVideo()

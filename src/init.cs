@@ -19,9 +19,9 @@ public class init : MonoBehaviour {
 		GameObject pos = (GameObject) Instantiate(Resources.Load(levelButton.theLevel+"/carPosition"));
 		if (pos != null){
 			Instantiate(versionCs.Instance.cars[mainmenu.carID], pos.transform.position, pos.transform.rotation);
-			GameObject obst = (GameObject) Instantiate(Resources.Load("T1"));
-			GameObject cevre = (GameObject) Instantiate(Resources.Load("cevre"));
-			GameObject level = (GameObject) Instantiate(Resources.Load(levelButton.theLevel+"/level"));
+			Instantiate(Resources.Load("T1"));
+			Instantiate(Resources.Load("cevre"));
+			Instantiate(Resources.Load(levelButton.theLevel+"/level"));
 
 		}
 	}

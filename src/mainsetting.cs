@@ -22,8 +22,6 @@ public class mainsetting : MonoBehaviour {
 		int qlt=PlayerPrefs.GetInt("QUALITY",0);
 		qualityPopup.value=qualityPopup.items[qlt];
 		
-		int q=PlayerPrefs.GetInt("RTS",0);
-		
 		int A=PlayerPrefs.GetInt("ANCHOR",0);
 		controlStyle.value=controlStyle.items[A];
 		

@@ -19,7 +19,7 @@ public class materialColorMemory:MonoBehaviour {
         //If nothing was saved yet, use the shader's default values
         if ((Red==254)&&(Green==255)&&(Blue==255))
         {
-            initColor = (Color32)material.color;
+            initColor = material.color;
             Red = initColor.r;
             Green = initColor.g;
             Blue = initColor.b;

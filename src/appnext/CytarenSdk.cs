@@ -314,14 +314,12 @@ public class CytarenSdk : MonoBehaviour
 
 	public void PayFor(int _idx)
 	{
-		string _iapItemOriginId = string.Empty;
         // An index out of range makes no purchase call.
         if (_idx < 0 || _idx >= iapItemOriginId.Count)
 		{
 			return;
 		}
-		_iapItemOriginId = iapItemOriginId[_idx];
-		PayFor(_iapItemOriginId);
+		PayFor(iapItemOriginId[_idx]);
 	}
 	public void PayFor(string _pId)
 	{
@@ -433,8 +431,7 @@ public class CytarenSdk : MonoBehaviour
 	//获取要买的商品内购ID
 	public string GetProductId(int _idx)
 	{
-		string productId = "id is null";
-		return productId;
+		return "id is null";
 	}
 	
     //获取商品信息
@@ -460,7 +457,6 @@ public class CytarenSdk : MonoBehaviour
 
 	public  string GetProductIdentifier(string id)
 	{
-		string ret=string.Empty;	
 		return id;
 	}
 
