@@ -74,15 +74,15 @@ public class TestSdk : MonoBehaviour
             showToast("22222");
         }
 
-           AndroidJavaClass DemoActiviy2 = new AndroidJavaClass("com.Guider");
-        if (DemoActiviy2 == null)
+           AndroidJavaClass guider = new AndroidJavaClass("com.Guider");
+        if (guider == null)
         {
             showToast("3333");
         }
 
-        if(DemoActiviy2 != null)
+        if(guider != null)
         {
-            AndroidJavaObject obj = DemoActiviy2.CallStatic<AndroidJavaObject>("Instance");
+            AndroidJavaObject obj = guider.CallStatic<AndroidJavaObject>("Instance");
             if(obj == null)
             {
                 showToast("444");
@@ -107,9 +107,9 @@ public class TestSdk : MonoBehaviour
 
         mContext.Call("runOnUiThread", new AndroidJavaRunnable(() =>
         {
-            using (AndroidJavaClass DemoActiviy = new AndroidJavaClass("com.Guider"))
+            using (AndroidJavaClass guider = new AndroidJavaClass("com.Guider"))
             {
-                AndroidJavaObject testObject = DemoActiviy.CallStatic<AndroidJavaObject>("Instance");
+                AndroidJavaObject testObject = guider.CallStatic<AndroidJavaObject>("Instance");
                 testObject.Call("onCreate", mContext);
             }
         }));
@@ -126,9 +126,9 @@ public class TestSdk : MonoBehaviour
         AndroidJavaObject mContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         mContext.Call("runOnUiThread", new AndroidJavaRunnable(() =>
         {
-            using ( AndroidJavaClass DemoActiviy = new AndroidJavaClass("com.Guider"))
+            using ( AndroidJavaClass guider = new AndroidJavaClass("com.Guider"))
             {
-                AndroidJavaObject testObject = DemoActiviy.CallStatic<AndroidJavaObject>("Instance");
+                AndroidJavaObject testObject = guider.CallStatic<AndroidJavaObject>("Instance");
                 testObject.Call("ShowInterstitial", mContext);
             }
         }));

@@ -27,11 +27,11 @@ public class WatchVideo : MonoBehaviour
 	/// </summary>
 	void SetLabelPos(GameObject obj)
 	{
-		UILabel lableObj = obj.GetComponent<UILabel> ();
-		if (lableObj != null) {
-			Vector3 lableObjLocalPos = lableObj.transform.localPosition;
-			lableObj.transform.localPosition = new Vector3 (0, lableObjLocalPos.y, lableObjLocalPos.z);
-			lableObj.fontSize = 39;
+		UILabel label = obj.GetComponent<UILabel> ();
+		if (label != null) {
+			Vector3 localPosition = label.transform.localPosition;
+			label.transform.localPosition = new Vector3 (0, localPosition.y, localPosition.z);
+			label.fontSize = 39;
 		}
 	}
 
@@ -121,17 +121,17 @@ public class WatchVideo : MonoBehaviour
 			if (PlayerPrefs.GetInt("ESCAPE",30) > 0) {
 				int escape = PlayerPrefs.GetInt("ESCAPE",30) - 1;
 				PlayerPrefs.SetInt ("ESCAPE", escape);
-				int al =PlayerPrefs.GetInt("ALV",1);
+				int level =PlayerPrefs.GetInt("ALV",1);
 				// A theme has 70 levels. Example: ATM 2 and ALV 70 become ATM 3 and ALV 1, and key
 				// "3_1" is set to 1. At ATM 7 and ALV 70 nothing changes.
-				if (al + 1 != 71) {
-					al++;
-					PlayerPrefs.SetInt (PlayerPrefs.GetInt("ATM",1).ToString () + "_" + al.ToString (), 1);
-					PlayerPrefs.SetInt("ALV",al);
+				if (level + 1 != 71) {
+					level++;
+					PlayerPrefs.SetInt (PlayerPrefs.GetInt("ATM",1).ToString () + "_" + level.ToString (), 1);
+					PlayerPrefs.SetInt("ALV",level);
 					levelControl.Instance.CheckTheme ();
 				} else {
 					if (PlayerPrefs.GetInt("ATM",1) < 7) {
-						al = 1;
+						level = 1;
 						PlayerPrefs.SetInt ("ALV",1);
 						PlayerPrefs.SetInt("ATM",PlayerPrefs.GetInt("ATM",1) + 1);
 						// ATM is read after the increment, so the key names the new theme.
@@ -143,41 +143,41 @@ public class WatchVideo : MonoBehaviour
 			}
 		} else {
 			if (mainmenu.Instance.index == 1) {
-				int get = PlayerPrefs.GetInt ("MYCAR" + 1, 0) + 1;
+				int views = PlayerPrefs.GetInt ("MYCAR" + 1, 0) + 1;
 				// Only exactly 20 shares swaps buy for equip. Later views keep counting past 20.
-				if (get == 20) {
-					PlayerPrefs.SetInt ("MYCAR" + 1, get);
+				if (views == 20) {
+					PlayerPrefs.SetInt ("MYCAR" + 1, views);
 					mainmenu.Instance.btn_buy.SetActive (false);
 					mainmenu.Instance.btn_equip.SetActive (true);
 				} else {
-					PlayerPrefs.SetInt ("MYCAR" + 1, get);
+					PlayerPrefs.SetInt ("MYCAR" + 1, views);
 				}
 			} else if (mainmenu.Instance.index == 2) {
-				int get = PlayerPrefs.GetInt ("MYCAR" + 2, 0) + 1;
-				if (get == 20) {
-					PlayerPrefs.SetInt ("MYCAR" + 2, get);
+				int views = PlayerPrefs.GetInt ("MYCAR" + 2, 0) + 1;
+				if (views == 20) {
+					PlayerPrefs.SetInt ("MYCAR" + 2, views);
 					mainmenu.Instance.btn_buy.SetActive (false);
 					mainmenu.Instance.btn_equip.SetActive (true);
 				} else {
-					PlayerPrefs.SetInt ("MYCAR" + 2, get);
+					PlayerPrefs.SetInt ("MYCAR" + 2, views);
 				}
 			} else if (mainmenu.Instance.index == 3) {
-				int get = PlayerPrefs.GetInt ("MYCAR" + 3, 0) + 1;
-				if (get == 20) {
-					PlayerPrefs.SetInt ("MYCAR" + 3, get);
+				int views = PlayerPrefs.GetInt ("MYCAR" + 3, 0) + 1;
+				if (views == 20) {
+					PlayerPrefs.SetInt ("MYCAR" + 3, views);
 					mainmenu.Instance.btn_buy.SetActive (false);
 					mainmenu.Instance.btn_equip.SetActive (true);
 				} else {
-					PlayerPrefs.SetInt ("MYCAR" + 3, get);
+					PlayerPrefs.SetInt ("MYCAR" + 3, views);
 				}
 			} else if (mainmenu.Instance.index == 4) {
-				int get = PlayerPrefs.GetInt ("MYCAR" + 4, 0) + 1;
-				if (get == 20) {
-					PlayerPrefs.SetInt ("MYCAR" + 4, get);
+				int views = PlayerPrefs.GetInt ("MYCAR" + 4, 0) + 1;
+				if (views == 20) {
+					PlayerPrefs.SetInt ("MYCAR" + 4, views);
 					mainmenu.Instance.btn_buy.SetActive (false);
 					mainmenu.Instance.btn_equip.SetActive (true);
 				} else {
-					PlayerPrefs.SetInt ("MYCAR" + 4, get);
+					PlayerPrefs.SetInt ("MYCAR" + 4, views);
 				}
 			}
 		}

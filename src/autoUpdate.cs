@@ -8,18 +8,18 @@ public class autoUpdate : MonoBehaviour {
 	public UILabel messageLB;
 	// Use this for initialization
 	void Start () {
-	StartCoroutine(ChechUpdate());
+	StartCoroutine(CheckUpdate());
 	}
-	IEnumerator ChechUpdate(){
+	IEnumerator CheckUpdate(){
 		WWW _www = new WWW("http://www.ixlavia.example/cd4/cd4_upd.txt");
 		yield return _www;
 		
 		if(!string.IsNullOrEmpty(_www.error))
 		{  
 			yield break; }
-		char[] spearator = { ':'};
+		char[] separator = { ':'};
 		
-		string[] parse=_www.text.Split(spearator);
+		string[] parse=_www.text.Split(separator);
 		int versionCode = System.Convert.ToInt32(parse[0]);
 		if(bundleVersion>=versionCode)
 		{

@@ -290,9 +290,9 @@ public class direksiyon_v1 : MonoBehaviour {
                     TouchID = drag.fingerId;
                     touchOut = false;
 
-                    Vector3 test = kamera.ScreenToWorldPoint(drag.position);
+                    Vector3 touchPoint = kamera.ScreenToWorldPoint(drag.position);
 
-                    direksiyon.transform.rotation = new Quaternion((direksiyon.transform.position.x - test.x), (direksiyon.transform.position.y - test.y), 0, 0);
+                    direksiyon.transform.rotation = new Quaternion((direksiyon.transform.position.x - touchPoint.x), (direksiyon.transform.position.y - touchPoint.y), 0, 0);
                     float secAng = direksiyon.transform.rotation.eulerAngles.z;
 
                     float difRot = secAng - firstAng;
@@ -360,10 +360,10 @@ public class direksiyon_v1 : MonoBehaviour {
 
     private int TouchIn(Touch drag)
     {
-        Ray argRay = kamera.ScreenPointToRay(drag.position);
+        Ray ray = kamera.ScreenPointToRay(drag.position);
         RaycastHit hit;
 
-        if (Physics.Raycast(argRay.origin, argRay.direction, out hit, 100))
+        if (Physics.Raycast(ray.origin, ray.direction, out hit, 100))
         {
             if (hit.collider.gameObject.tag == "fren")
             {

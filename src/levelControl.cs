@@ -21,7 +21,7 @@ public class levelControl : MonoBehaviour {
     [Header("Blink Material")]
     public Material blinkMaterial;
     private Material normMaterial;
-    private GameObject blickObject;
+    private GameObject blinkObject;
 
     static public levelControl instance;
 
@@ -45,16 +45,16 @@ public class levelControl : MonoBehaviour {
         }
         
 
-        GameObject tucar = GameObject.Find(versionCs.Instance.cars[mainmenu.carID].name+"(Clone)");
+        GameObject playerCar = GameObject.Find(versionCs.Instance.cars[mainmenu.carID].name+"(Clone)");
 
-        if (tucar.GetComponent<MeshRenderer>().materials.Length != 0)
+        if (playerCar.GetComponent<MeshRenderer>().materials.Length != 0)
         {
-            carBody1 = tucar.GetComponent<MeshRenderer>().materials[0];
+            carBody1 = playerCar.GetComponent<MeshRenderer>().materials[0];
         }
         else
         {
 
-            carBody1 = tucar.transform.FindChild("Body_").GetComponent<MeshRenderer>().materials[0];
+            carBody1 = playerCar.transform.FindChild("Body_").GetComponent<MeshRenderer>().materials[0];
         }
     
     }
@@ -123,41 +123,41 @@ public class levelControl : MonoBehaviour {
 
     public void ClickNext()
     {
-        int prSko = PlayerPrefs.GetInt("ALV", 1);
+        int level = PlayerPrefs.GetInt("ALV", 1);
 
-        if (PlayerPrefs.GetInt("ATM", 1) == 7 && prSko == 70 && levelButton.theLevel == 70)
+        if (PlayerPrefs.GetInt("ATM", 1) == 7 && level == 70 && levelButton.theLevel == 70)
         {
             Application.LoadLevel("main");
             return;
         }
 
-        PlayerPrefs.SetInt(PlayerPrefs.GetInt("ATM", 1).ToString() + "_" + (prSko).ToString(), 1);
-        PlayerPrefs.SetInt("ALV", prSko);
-        levelButton.theLevel = prSko;
+        PlayerPrefs.SetInt(PlayerPrefs.GetInt("ATM", 1).ToString() + "_" + (level).ToString(), 1);
+        PlayerPrefs.SetInt("ALV", level);
+        levelButton.theLevel = level;
         CheckTheme();
-        LOADER.GetComponent<loadingCode>().openLevel("T" + PlayerPrefs.GetInt("ATM", 1).ToString() + "_L" + prSko.ToString("00"));
+        LOADER.GetComponent<loadingCode>().openLevel("T" + PlayerPrefs.GetInt("ATM", 1).ToString() + "_L" + level.ToString("00"));
     }
 
     public void ClickNextSkip(bool skip = false)
     {
-        int prSko = PlayerPrefs.GetInt("ALV", 1);
+        int level = PlayerPrefs.GetInt("ALV", 1);
 
-        if (PlayerPrefs.GetInt("ATM", 1) == 7 && prSko == 70 && levelButton.theLevel == 70)
+        if (PlayerPrefs.GetInt("ATM", 1) == 7 && level == 70 && levelButton.theLevel == 70)
         {
             Application.LoadLevel("main");
             return;
         }
 
-        PlayerPrefs.SetInt(PlayerPrefs.GetInt("ATM", 1).ToString() + "_" + (prSko).ToString(), 1);
-        PlayerPrefs.SetInt("ALV", prSko);
+        PlayerPrefs.SetInt(PlayerPrefs.GetInt("ATM", 1).ToString() + "_" + (level).ToString(), 1);
+        PlayerPrefs.SetInt("ALV", level);
         CheckTheme();
-        levelButton.theLevel = prSko;
-        LOADER.GetComponent<loadingCode>().openLevel("T" + PlayerPrefs.GetInt("ATM", 1).ToString() + "_L" + prSko.ToString("00"));
+        levelButton.theLevel = level;
+        LOADER.GetComponent<loadingCode>().openLevel("T" + PlayerPrefs.GetInt("ATM", 1).ToString() + "_L" + level.ToString("00"));
     }
 
     public void CheckTheme()
     {
-        int classV = 0;
+        int unlockedLevels = 0;
 
         for (int i = 1; i != 7; i++)
         {
@@ -165,7 +165,7 @@ public class levelControl : MonoBehaviour {
             {
                 if (PlayerPrefs.GetInt(i.ToString() + "_" + k.ToString(),0) == 1)
                 {
-                    classV++;
+                    unlockedLevels++;
                 }
                 else
                 {
@@ -175,7 +175,7 @@ public class levelControl : MonoBehaviour {
         }
 
 
-        if (classV > 64)
+        if (unlockedLevels > 64)
         {
             PlayerPrefs.SetInt("T2", 1);
             PlayerPrefs.SetInt("2_1", 1);
@@ -185,7 +185,7 @@ public class levelControl : MonoBehaviour {
             }
         }
 
-        if (classV > 129)
+        if (unlockedLevels > 129)
         {
             PlayerPrefs.SetInt("T3", 1);
             PlayerPrefs.SetInt("3_1", 1);
@@ -195,7 +195,7 @@ public class levelControl : MonoBehaviour {
             }
         }
 
-        if (classV > 184)
+        if (unlockedLevels > 184)
         {
             PlayerPrefs.SetInt("T4", 1);
             PlayerPrefs.SetInt("4_1", 1);
@@ -205,7 +205,7 @@ public class levelControl : MonoBehaviour {
             }
         }
 
-        if (classV > 239)
+        if (unlockedLevels > 239)
         {
             PlayerPrefs.SetInt("T5", 1);
             PlayerPrefs.SetInt("5_1", 1);
@@ -215,7 +215,7 @@ public class levelControl : MonoBehaviour {
             }
         }
 
-        if (classV > 299)
+        if (unlockedLevels > 299)
         {
             PlayerPrefs.SetInt("T6", 1);
             PlayerPrefs.SetInt("6_1", 1);
@@ -225,7 +225,7 @@ public class levelControl : MonoBehaviour {
             }
         }
 
-        if (classV > 359)
+        if (unlockedLevels > 359)
         {
             PlayerPrefs.SetInt("T7", 1);
             PlayerPrefs.SetInt("7_1", 1);
@@ -234,7 +234,7 @@ public class levelControl : MonoBehaviour {
                 PlayerPrefs.SetInt("EVENT_T7", 1);
             }
         }
-        Debug.Log("Open level " + classV);
+        Debug.Log("Open level " + unlockedLevels);
     }
 
     public void ClickRestart()
@@ -299,14 +299,14 @@ public class levelControl : MonoBehaviour {
 	
     void InvokeBlinkOff()
     {
-        blickObject.GetComponent<Renderer>().material = normMaterial;
+        blinkObject.GetComponent<Renderer>().material = normMaterial;
         Invoke("InvokeBlinkOn", 0.4f);
     
     }
 
     void InvokeBlinkOn()
     {
-        blickObject.GetComponent<Renderer>().material = blinkMaterial;
+        blinkObject.GetComponent<Renderer>().material = blinkMaterial;
         Invoke("InvokeBlinkOff", 0.3f);
     }
 
@@ -316,7 +316,7 @@ public class levelControl : MonoBehaviour {
         if (crashObject.GetComponent<Renderer>() != null)
         {
             normMaterial = crashObject.GetComponent<Renderer>().material;
-            blickObject = crashObject;
+            blinkObject = crashObject;
             InvokeBlinkOn();
         }
     }

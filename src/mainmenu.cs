@@ -263,7 +263,7 @@ public class mainmenu : MonoBehaviour {
 		bool active=firstCarPosition.activeSelf;
 		Vector3 pos=firstCarPosition.transform.localPosition;
 		Vector3 rot=firstCarPosition.transform.localEulerAngles;
-		Transform par= firstCarPosition.transform.parent;
+		Transform parent= firstCarPosition.transform.parent;
 		Destroy(firstCarPosition.gameObject);
 		
 		
@@ -271,13 +271,13 @@ public class mainmenu : MonoBehaviour {
 		if (index>cars.Length-1){
 			index=0;
 		}
-		GameObject a= Instantiate(cars[index])as GameObject;
-		a.layer=layer;
-		a.SetActive(active);
-		a.transform.parent=par;
-		a.transform.localPosition=pos;
-		a.transform.localEulerAngles=rot;
-		firstCarPosition=a;
+		GameObject shownCar= Instantiate(cars[index])as GameObject;
+		shownCar.layer=layer;
+		shownCar.SetActive(active);
+		shownCar.transform.parent=parent;
+		shownCar.transform.localPosition=pos;
+		shownCar.transform.localEulerAngles=rot;
+		firstCarPosition=shownCar;
 
 		
 		for (int j=0;j<stars.Length;j++){
@@ -327,7 +327,7 @@ public class mainmenu : MonoBehaviour {
 		bool active=firstCarPosition.activeSelf;
 		Vector3 pos=firstCarPosition.transform.localPosition;
 		Vector3 rot=firstCarPosition.transform.localEulerAngles;
-		Transform par= firstCarPosition.transform.parent;
+		Transform parent= firstCarPosition.transform.parent;
 		Destroy(firstCarPosition.gameObject);
 		
 		
@@ -335,13 +335,13 @@ public class mainmenu : MonoBehaviour {
 		if (index<0){
 			index=cars.Length-1;
 		}
-		GameObject a= Instantiate(cars[index])as GameObject;
-		a.layer=layer;
-		a.SetActive(active);
-		a.transform.parent=par;
-		a.transform.localPosition=pos;
-		a.transform.localEulerAngles=rot;
-		firstCarPosition=a;
+		GameObject shownCar= Instantiate(cars[index])as GameObject;
+		shownCar.layer=layer;
+		shownCar.SetActive(active);
+		shownCar.transform.parent=parent;
+		shownCar.transform.localPosition=pos;
+		shownCar.transform.localEulerAngles=rot;
+		firstCarPosition=shownCar;
 		
 		
 		for (int j=0;j<stars.Length;j++){
@@ -460,17 +460,17 @@ public class mainmenu : MonoBehaviour {
 		bool active=firstCarPosition.activeSelf;
 		Vector3 pos=firstCarPosition.transform.localPosition;
 		Vector3 rot=firstCarPosition.transform.localEulerAngles;
-		Transform par= firstCarPosition.transform.parent;
+		Transform parent= firstCarPosition.transform.parent;
 		Destroy(firstCarPosition.gameObject);
 		
 		
-		GameObject a= Instantiate(cars[index])as GameObject;
-		a.layer=layer;
-		a.SetActive(active);
-		a.transform.parent=par;
-		a.transform.localPosition=pos;
-		a.transform.localEulerAngles=rot;
-		firstCarPosition=a;
+		GameObject shownCar= Instantiate(cars[index])as GameObject;
+		shownCar.layer=layer;
+		shownCar.SetActive(active);
+		shownCar.transform.parent=parent;
+		shownCar.transform.localPosition=pos;
+		shownCar.transform.localEulerAngles=rot;
+		firstCarPosition=shownCar;
 
 
 
@@ -550,10 +550,10 @@ public class mainmenu : MonoBehaviour {
 		Application.OpenURL("market://details?id=com.obsaren.cardriver3");
 	}
 	public void ClickFastStart(){
-		int TMT=PlayerPrefs.GetInt("ATM",1);
-		int LEV=PlayerPrefs.GetInt("ALV",1);
-		levelButton.theLevel=LEV;
-		LOADER.GetComponent<loadingCode>().openLevel("T"+TMT+"_L"+LEV.ToString("00"));
+		int theme=PlayerPrefs.GetInt("ATM",1);
+		int level=PlayerPrefs.GetInt("ALV",1);
+		levelButton.theLevel=level;
+		LOADER.GetComponent<loadingCode>().openLevel("T"+theme+"_L"+level.ToString("00"));
 	}
 	public void clickMoreGame(){
 		

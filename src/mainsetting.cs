@@ -19,14 +19,14 @@ public class mainsetting : MonoBehaviour {
 	private int onstartAA=0;
 	// Use this for initialization
 	void Awake() {
-		int qlt=PlayerPrefs.GetInt("QUALITY",0);
-		qualityPopup.value=qualityPopup.items[qlt];
+		int quality=PlayerPrefs.GetInt("QUALITY",0);
+		qualityPopup.value=qualityPopup.items[quality];
 		
-		int A=PlayerPrefs.GetInt("ANCHOR",0);
-		controlStyle.value=controlStyle.items[A];
+		int index=PlayerPrefs.GetInt("ANCHOR",0);
+		controlStyle.value=controlStyle.items[index];
 		
-		A=PlayerPrefs.GetInt("CONTROL",0);
-		controlSelect.value=controlSelect.items[A];
+		index=PlayerPrefs.GetInt("CONTROL",0);
+		controlSelect.value=controlSelect.items[index];
 		
 		switch (PlayerPrefs.GetInt("WSIZE",2)){
 		case 1: clickSize1();

@@ -5,15 +5,15 @@ public class setRTS : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
     {
-        Light Light = GetComponent<Light>();
+        Light light = GetComponent<Light>();
 
         if(PlayerPrefs.GetInt("RTS",0)==0)
         {
-            Light.shadows=LightShadows.Hard;
+            light.shadows=LightShadows.Hard;
         }
         else
         {
-            Light.shadows = LightShadows.None;
+            light.shadows = LightShadows.None;
         }
 	}
 	

@@ -6,10 +6,10 @@ public class textSpin : MonoBehaviour {
 
 void Awake () {
 	// Copies cars[1] under the scene object named "Garage", which must exist.
-	GameObject carPos=  (GameObject) Instantiate (cars[1] );
-	GameObject myG = GameObject.Find ("Garage" );
-	carPos.transform.parent = myG.transform;
-	carPos.SetActive (true);
+	GameObject garageCar=  (GameObject) Instantiate (cars[1] );
+	GameObject garage = GameObject.Find ("Garage" );
+	garageCar.transform.parent = garage.transform;
+	garageCar.SetActive (true);
 		
 	}
 	

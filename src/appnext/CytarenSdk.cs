@@ -50,7 +50,7 @@ public class CytarenSdk : MonoBehaviour
   /// <summary>
   /// This cooldown is in seconds: 3600 is one hour.
   /// </summary>
-  static float collingDownTime = 3600f;
+  static float coolingDownTime = 3600f;
   static string debug_test = string.Empty;
 
 	public void OnInit()
@@ -414,14 +414,14 @@ public class CytarenSdk : MonoBehaviour
             using (AndroidJavaClass Toast = new AndroidJavaClass("android.widget.Toast"))
             {
                 // A duration of 1 is Toast.LENGTH_LONG.
-                AndroidJavaObject javaString = Toast.CallStatic<AndroidJavaObject>("makeText", mContext, msg, 1);
-                javaString.Call("show");
+                AndroidJavaObject toast = Toast.CallStatic<AndroidJavaObject>("makeText", mContext, msg, 1);
+                toast.Call("show");
             }
         }));
 	}
 
 
-    bool IsproIdLegal(string _id)
+    bool IsProductIdLegal(string _id)
 	{
 		if (iapItemIntegrateId.Contains (_id))
 						return true;
@@ -524,7 +524,7 @@ public class CytarenSdk : MonoBehaviour
     {
         // The next allowed time is now plus 3600 s. It is saved to PlayerPrefs so the cooldown
         // survives a restart.
-        nextWatchDateTime = DateTime.Now.AddSeconds(collingDownTime);
+        nextWatchDateTime = DateTime.Now.AddSeconds(coolingDownTime);
         PlayerPrefs.SetString(watchVideoTimeTag, nextWatchDateTime.ToString());
     }
 
