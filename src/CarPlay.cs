@@ -28,8 +28,7 @@ public class CarPlay : MonoBehaviour {
 
 	void Start () {
 		mainCam = GameObject.Find ("Main Camera");
-		// Invoke looks up invokeStart by name, so renaming it stops LVC from being set after 0.3
-		// s.
+		// Invoke looks up invokeStart by name, so renaming it stops LVC from being set after 0.3 s.
 		Invoke ("invokeStart", .3f);
 	}
 	
