@@ -52,13 +52,13 @@ public class WatchVideo : MonoBehaviour
 			// Share count comes from car slots 1 to 4. Any other index leaves the label as it was.
 			if (!btn.name.Equals ("btn_skip")) {
 				if (mainmenu.Instance.index == 1) {
-					des.text = PlayerPrefs.GetInt ("MYCAR" + 1, 0) + "/20";
+					des.text = PlayerPrefs.GetInt (mainmenu.MyCar + 1, 0) + "/20";
 				} else if (mainmenu.Instance.index == 2) {
-					des.text = PlayerPrefs.GetInt ("MYCAR" + 2, 0) + "/20";
+					des.text = PlayerPrefs.GetInt (mainmenu.MyCar + 2, 0) + "/20";
 				} else if (mainmenu.Instance.index == 3) {
-					des.text = PlayerPrefs.GetInt ("MYCAR" + 3, 0) + "/20";
+					des.text = PlayerPrefs.GetInt (mainmenu.MyCar + 3, 0) + "/20";
 				} else if (mainmenu.Instance.index == 4) {
-					des.text = PlayerPrefs.GetInt ("MYCAR" + 4, 0) + "/20";
+					des.text = PlayerPrefs.GetInt (mainmenu.MyCar + 4, 0) + "/20";
 				}
 			}
 			ani.Stop ();
@@ -66,13 +66,13 @@ public class WatchVideo : MonoBehaviour
 			_timeleft.gameObject.SetActive(false);
 			if (!btn.name.Equals ("btn_skip")) {
 				if (mainmenu.Instance.index == 1) {
-					des.text = PlayerPrefs.GetInt ("MYCAR" + 1, 0) + "/20";
+					des.text = PlayerPrefs.GetInt (mainmenu.MyCar + 1, 0) + "/20";
 				} else if (mainmenu.Instance.index == 2) {
-					des.text = PlayerPrefs.GetInt ("MYCAR" + 2, 0) + "/20";
+					des.text = PlayerPrefs.GetInt (mainmenu.MyCar + 2, 0) + "/20";
 				} else if (mainmenu.Instance.index == 3) {
-					des.text = PlayerPrefs.GetInt ("MYCAR" + 3, 0) + "/20";
+					des.text = PlayerPrefs.GetInt (mainmenu.MyCar + 3, 0) + "/20";
 				} else if (mainmenu.Instance.index == 4) {
-					des.text = PlayerPrefs.GetInt ("MYCAR" + 4, 0) + "/20";
+					des.text = PlayerPrefs.GetInt (mainmenu.MyCar + 4, 0) + "/20";
 				}
 			}
 			btn.isEnabled = true;
@@ -143,41 +143,41 @@ public class WatchVideo : MonoBehaviour
 			}
 		} else {
 			if (mainmenu.Instance.index == 1) {
-				int views = PlayerPrefs.GetInt ("MYCAR" + 1, 0) + 1;
+				int views = PlayerPrefs.GetInt (mainmenu.MyCar + 1, 0) + 1;
 				// Only exactly 20 shares swaps buy for equip. Later views keep counting past 20.
 				if (views == 20) {
-					PlayerPrefs.SetInt ("MYCAR" + 1, views);
+					PlayerPrefs.SetInt (mainmenu.MyCar + 1, views);
 					mainmenu.Instance.btn_buy.SetActive (false);
 					mainmenu.Instance.btn_equip.SetActive (true);
 				} else {
-					PlayerPrefs.SetInt ("MYCAR" + 1, views);
+					PlayerPrefs.SetInt (mainmenu.MyCar + 1, views);
 				}
 			} else if (mainmenu.Instance.index == 2) {
-				int views = PlayerPrefs.GetInt ("MYCAR" + 2, 0) + 1;
+				int views = PlayerPrefs.GetInt (mainmenu.MyCar + 2, 0) + 1;
 				if (views == 20) {
-					PlayerPrefs.SetInt ("MYCAR" + 2, views);
+					PlayerPrefs.SetInt (mainmenu.MyCar + 2, views);
 					mainmenu.Instance.btn_buy.SetActive (false);
 					mainmenu.Instance.btn_equip.SetActive (true);
 				} else {
-					PlayerPrefs.SetInt ("MYCAR" + 2, views);
+					PlayerPrefs.SetInt (mainmenu.MyCar + 2, views);
 				}
 			} else if (mainmenu.Instance.index == 3) {
-				int views = PlayerPrefs.GetInt ("MYCAR" + 3, 0) + 1;
+				int views = PlayerPrefs.GetInt (mainmenu.MyCar + 3, 0) + 1;
 				if (views == 20) {
-					PlayerPrefs.SetInt ("MYCAR" + 3, views);
+					PlayerPrefs.SetInt (mainmenu.MyCar + 3, views);
 					mainmenu.Instance.btn_buy.SetActive (false);
 					mainmenu.Instance.btn_equip.SetActive (true);
 				} else {
-					PlayerPrefs.SetInt ("MYCAR" + 3, views);
+					PlayerPrefs.SetInt (mainmenu.MyCar + 3, views);
 				}
 			} else if (mainmenu.Instance.index == 4) {
-				int views = PlayerPrefs.GetInt ("MYCAR" + 4, 0) + 1;
+				int views = PlayerPrefs.GetInt (mainmenu.MyCar + 4, 0) + 1;
 				if (views == 20) {
-					PlayerPrefs.SetInt ("MYCAR" + 4, views);
+					PlayerPrefs.SetInt (mainmenu.MyCar + 4, views);
 					mainmenu.Instance.btn_buy.SetActive (false);
 					mainmenu.Instance.btn_equip.SetActive (true);
 				} else {
-					PlayerPrefs.SetInt ("MYCAR" + 4, views);
+					PlayerPrefs.SetInt (mainmenu.MyCar + 4, views);
 				}
 			}
 		}
